@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DestroyOnTime : MonoBehaviour
+{
+    public float time = 1f;
+    void Awake()
+    {
+
+        Destroy(gameObject, time);
+    }
+}

@@ -1,0 +1,8 @@
+/*
+ * Empty component that adds no behaviour to its object.
+ */
+using UnityEngine;
+
+public class PlayerScript : MonoBehaviour
+{
+}
