@@ -126,9 +126,23 @@ namespace UnityEngine
             var c = new T();
             c.go = this;
             componentes.Add(c);
+            if (c is MonoBehaviour) Serializados(c);
             c.Inicializar();
             if (enEscena) Engine.ComponenteNuevo(c);
             return c;
+        }
+
+        /// <summary>As in a scene that Unity loads, serialized lists and arrays start empty, not null.</summary>
+        static void Serializados(Component c)
+        {
+            for (var t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
+                    if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                }
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

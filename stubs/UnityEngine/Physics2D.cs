@@ -106,7 +106,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Vector2 gravity = new Vector2(0, -9.81f);
-        const float Holgura = 0.02f;
+        const float Holgura = 0.02f, Friccion = 8f;
         static HashSet<(Collider2D, Collider2D)> contactos = new HashSet<(Collider2D, Collider2D)>();
 
         internal static void Reiniciar() { contactos = new HashSet<(Collider2D, Collider2D)>(); gravity = new Vector2(0, -9.81f); }
@@ -140,6 +140,7 @@ namespace UnityEngine
                         g.transform.position += (Vector3)mtv.Value;
                         if (mtv.Value.x != 0) rb.velocity.x = 0;
                         if (mtv.Value.y != 0) rb.velocity.y = 0;
+                        if (mtv.Value.y > 0) rb.velocity.x *= Math.Max(0, 1 - Friccion * dt); // resting on it: friction
                     }
                 }
             }
