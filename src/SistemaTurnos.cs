@@ -360,7 +360,7 @@ public class SistemaTurnos : MonoBehaviour
                             else
                             {
                                 players[i].GetComponent<DisparoPlayer>().turno = false;
-                                players[turnoPlayer].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
+                                players[i].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
                             }
                         }
                         ammoadmin.updateammo(players[turnoPlayer].GetComponent<DisparoPlayer>());
@@ -455,6 +455,7 @@ public class SistemaTurnos : MonoBehaviour
                                     players[turnoPlayer].GetComponent<DisparoPlayer>().oneTime = true;
                                     scriptCam.movimiento = true;
                                     scriptCam.target = players[turnoPlayer].transform;
+                                    posInstancia = players[turnoPlayer].GetComponent<DisparoPlayer>().posInstancia;
                                 }
                                 else
                                 {
@@ -464,7 +465,7 @@ public class SistemaTurnos : MonoBehaviour
                             else
                             {
                                 players[i].GetComponent<DisparoPlayer>().turno = false;
-                                players[turnoPlayer].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
+                                players[i].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
                             }
                         }
                         ammoadmin.updateammo(players[turnoPlayer].GetComponent<DisparoPlayer>());
@@ -501,6 +502,7 @@ public class SistemaTurnos : MonoBehaviour
                                     enemigos[turnoEnemy].GetComponent<DisparoPlayer>().oneTime = true;
                                     scriptCam.movimiento = true;
                                     scriptCam.target = enemigos[turnoEnemy].transform;
+                                    posInstancia = enemigos[turnoEnemy].GetComponent<DisparoPlayer>().posInstancia;
                                 }
                                 else
                                 {
@@ -510,7 +512,7 @@ public class SistemaTurnos : MonoBehaviour
                             else
                             {
                                 enemigos[i].GetComponent<DisparoPlayer>().turno = false;
-                                enemigos[turnoEnemy].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
+                                enemigos[i].GetComponent<DisparoPlayer>().scriptcerdo.Turno = false;
                             }
                         }
                         ammoadmin.updateammo(enemigos[turnoEnemy].GetComponent<DisparoPlayer>());
