@@ -70,7 +70,9 @@ namespace UnityEngine
             Recorrer(vivos, mb => { if (!mb.iniciado) { mb.iniciado = true; Mensaje(mb, "Start"); } });
             Recorrer(vivos, mb => Mensaje(mb, "FixedUpdate"));
             Physics2D.Paso(vivos, Time.deltaTime);
-            Recorrer(vivos, Invocar);
+            foreach (var g in vivos) // Invokes run on disabled behaviours too, as in Unity
+                if (!g.destruido && g.activeInHierarchy)
+                    foreach (var c in g.componentes.ToArray()) if (c is MonoBehaviour mb && mb.despierto) Invocar(mb);
             Recorrer(vivos, mb => Mensaje(mb, "Update"));
             foreach (var g in vivos)
                 foreach (var c in g.componentes.ToArray())
