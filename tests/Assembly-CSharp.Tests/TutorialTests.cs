@@ -1,6 +1,7 @@
 // Job E1 (the tutorial): ControlTuto's steps through binoculars, weapons and the five targets, the
 // end through PasarTutorial, the stop when the pig dies, and Ayuda's help panels.
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -78,8 +79,9 @@ public class TutorialTests : Escena
         Assert.Equal((100, true, "100"), (cerdo.radiomissilamount, ammo.botnradiomissil.activeSelf, ammo.radiomisslamount.text));
         Assert.True(tuto.diana4.activeSelf);
 
-        // Target 4: the steerable missile.
+        // Target 4: the steerable missile, after CampoMinas' explanation (its clip tres) has played.
         t.EsperarTurno();
+        Assert.Same(tuto.tres, audio.clip);
         t.Elegir(ammo.botnradiomissil);
         Engine.Run(1.1f);
         t.Lanzar(false);
@@ -117,5 +119,48 @@ public class TutorialTests : Escena
         Assert.Equal(0f, t.n.turnos.timeCount);
         Assert.Equal((1, 0), (t.n.save.currentlevel, t.n.save.medals));
         Assert.False(File.Exists(Path.Combine(carpeta, "datos.dat")));
+    }
+
+    [Fact]
+    public void E1_los_pasos_se_paran_cuando_muere_el_cerdo()
+    {
+        var t = Tutorial.Construir();
+        var audio = t.tuto.GetComponent<AudioSource>();
+        Engine.Run(1.5f);
+        Assert.True(t.tuto.texto1.activeSelf);
+        Assert.True(audio.isPlaying);
+
+        t.cerdo.vida = 0;
+        Engine.Frame();
+        Assert.False(t.tuto.texto1.activeSelf);
+        Assert.False(audio.isPlaying);
+        Assert.Empty(t.n.turnos.players);
+        Assert.True(t.n.turnos.canvasPrueba.GetComponent<Animator>().GetBool("derrota"));
+
+        Engine.Run(8f);
+        Assert.Same(t.tuto.uno, audio.clip);
+        Assert.False(audio.isPlaying);
+        Assert.False(t.tuto.texto2.activeSelf);
+        Assert.False(t.anteojos.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void E1_Ayuda_abre_y_cierra_sus_paneles_un_tema_cada_vez()
+    {
+        Ayuda ayuda = null;
+        Engine.Build(() => ayuda = Inspector.Rellenar(new GameObject("Ayuda").AddComponent<Ayuda>()));
+        var temas = typeof(Ayuda).GetFields().Where(f => f.Name != "MenuAyuda").Select(f => (GameObject)f.GetValue(ayuda)).ToList();
+        Engine.Frame();
+        Assert.Equal(16, temas.Count(g => !g.activeSelf));
+
+        Engine.Send(ayuda, "AbrirAyuda");
+        Assert.True(ayuda.MenuAyuda.activeSelf);
+        Engine.Send(ayuda, "Minasbot");
+        Assert.Equal(new[] { ayuda.Minas }, temas.Where(g => g.activeSelf));
+        Engine.Send(ayuda, "Granadabot");
+        Assert.Equal(new[] { ayuda.Granada }, temas.Where(g => g.activeSelf));
+        Engine.Send(ayuda, "CerrarAyuda");
+        Assert.False(ayuda.MenuAyuda.activeSelf);
+        Assert.DoesNotContain(temas, g => g.activeSelf);
     }
 }
