@@ -33,10 +33,10 @@ public class Tutorial
             t.cerdo = n.cerdos[0];
             t.cerdo.cerdoTutorial = true;
             t.cerdo.fuerzaMisil = 15;
-            t.cerdo.misil = Cohete("Misil", n);
+            t.cerdo.misil = Cohete("Misil");
             t.cerdo.misil.AddComponent<MissilBehav>().exploefx = Explosion("ExplosionMisil", 2);
             t.cerdo.misil.GetComponent<MissilBehav>().autoprefab = t.cerdo.misil;
-            t.cerdo.radiomisil = Cohete("RadioMisil", n);
+            t.cerdo.radiomisil = Cohete("RadioMisil");
             var rm = t.cerdo.radiomisil.AddComponent<RadioMisil>();
             rm.exploefx = Explosion("ExplosionRadioMisil", 2);
             rm.autoprefab = t.cerdo.radiomisil;
@@ -83,7 +83,7 @@ public class Tutorial
         return b;
     }
 
-    static GameObject Cohete(string nombre, Escenas.Nivel n)
+    static GameObject Cohete(string nombre)
     {
         var g = Escenas.Municion(nombre);
         g.GetComponent<Rigidbody2D>().gravityScale = 0;

@@ -41,7 +41,7 @@ public class TutorialTests : Escena
         Assert.True(t.armas.gameObject.activeSelf);
 
         // Target 1: an acorn.
-        t.armas.onClick.Invoke();
+        Engine.Click(t.armas);
         t.n.botones.SetPiedra();
         Engine.Frame();
         t.Lanzar(true);
