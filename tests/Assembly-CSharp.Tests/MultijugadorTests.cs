@@ -1,0 +1,64 @@
+// Jobs D1 and D2 (hot-seat multiplayer), played in the arena of Arena.cs as two players would.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MultijugadorTests : Escena
+{
+    [Fact]
+    public void D1_el_menu_fija_equipos_rangos_y_especialidades_y_CerrarMenu_da_el_primer_turno()
+    {
+        var a = Arena.Construir();
+        var c = a.control;
+        Engine.Run(1f);
+        Assert.Equal((true, true, 0f), (c.MenuSeleccion.activeSelf, a.turnos.Pausa, a.turnos.timeCount));
+        Assert.Null(a.EnTurno());
+
+        // Team sizes stay within 1..4, ranks within 0..4; each counter's panel shows its value.
+        a.Pulsar("SumarTeam1");
+        Assert.Equal((4, 4), (c.team1, a.Panel("t1_")));
+        a.Pulsar("RestarTeam2", 5);
+        Assert.Equal((1, 1), (c.team2, a.Panel("t2_")));
+        a.Pulsar("SumarTeam2", 2);
+        a.Pulsar("Restarrangos2");
+        Assert.Equal((0, 0), (c.rangos2, a.Panel("r2_")));
+        a.Pulsar("Sumarrangos2", 2);
+        Assert.Equal((3, 2, 2), (c.team2, c.rangos2, a.Panel("r2_")));
+
+        // Specialities never exceed the team size; Equilibrar trims them when the team shrinks.
+        a.Pulsar("SumarMed2", 2);
+        a.Pulsar("SumarArt2", 2);
+        a.Pulsar("SumarGra2");
+        Assert.Equal((2, 1, 0), (c.numeroMed2, c.numeroArt2, c.numeroGra2));
+        a.Pulsar("RestarTeam2");
+        Assert.Equal((1, 1, 2), (c.numeroMed2, c.numeroArt2, a.Panel("t2_")));
+        Assert.Equal((1, 1, 0), (a.Panel("m2_"), a.Panel("a2_"), a.Panel("e2_")));
+        a.Pulsar("SumarTeam2");
+
+        // Rank 4 fills one of each speciality that the team size allows, and holds them.
+        a.Pulsar("Sumarrangos1", 5);
+        Assert.Equal((4, 4), (c.rangos1, a.Panel("r1_")));
+        Assert.Equal((1, 1, 1, 1), (c.numeroMed1, c.numeroArt1, c.numeroTech1, c.numeroGra1));
+        Assert.Equal((1, 1, 1, 1), (a.Panel("m1_"), a.Panel("a1_"), a.Panel("th1_"), a.Panel("e1_")));
+        a.Pulsar("RestarTeam1", 2);
+        a.Pulsar("SumarMed1");
+        Assert.Equal((2, 1, 1, 0, 0), (c.team1, c.numeroMed1, c.numeroArt1, c.numeroTech1, c.numeroGra1));
+
+        // CerrarMenu: surplus pigs go, each pig gets its rank (extra life, marks) and speciality,
+        // the game un-pauses and team 1's first pig has the turn.
+        a.Pulsar("CerrarMenu");
+        Engine.Run(0.5f);
+        Assert.False(c.MenuSeleccion.activeSelf || a.turnos.Pausa);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(a.equipo1[2] == null && a.equipo1[3] == null && a.equipo2[3] == null);
+        Assert.Equal(a.equipo1.Take(2).Select(p => p.gameObject), a.turnos.players);
+        Assert.Equal(a.equipo2.Take(3).Select(p => p.gameObject), a.turnos.enemigos);
+        Assert.Equal(new[] { (3, 4, 30f), (1, 4, 30f) }, a.equipo1.Take(2).Select(p => (p.especialidad, p.rango, p.vida)));
+        Assert.True(a.equipo1.Take(2).All(p => p.rango1.activeSelf && p.rango4.activeSelf));
+        Assert.Equal(new[] { (3, 2, 25f), (1, 2, 25f), (0, 2, 25f) }, a.equipo2.Take(3).Select(p => (p.especialidad, p.rango, p.vida)));
+        Assert.True(a.equipo2.Take(3).All(p => p.rango2.activeSelf && !p.rango3.activeSelf));
+        Assert.Equal((1, 2, 1), (a.equipo2[0].grenadeamount, a.equipo2[0].curacionamount, a.equipo2[1].radiomissilamount));
+        Assert.Same(a.equipo1[0], a.EnTurno());
+        Assert.Same(a.equipo1[0].posInstancia, a.turnos.posInstancia);
+    }
+}
