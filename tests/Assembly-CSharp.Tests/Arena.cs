@@ -96,8 +96,10 @@ public class Arena
         nivel.botones.OpenArmas();
         nivel.botones.SetPiedra();
         Engine.Frame();
-        var d = objetivo - cerdo.posInstancia.position;
-        float sentido = d.x < 0 ? -1 : 1;
+        // The pig turns to face the drag, so its weapon's mouth ends up on that side.
+        Vector3 p = cerdo.transform.position, o = cerdo.posInstancia.position;
+        float sentido = objetivo.x < p.x ? -1 : 1;
+        var d = objetivo - new Vector3(p.x + sentido * Mathf.Abs(o.x - p.x), o.y, 0);
         d.x = Mathf.Abs(d.x);
         float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y - 1));
         float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);

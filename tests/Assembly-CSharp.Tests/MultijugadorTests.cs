@@ -61,4 +61,80 @@ public class MultijugadorTests : Escena
         Assert.Same(a.equipo1[0], a.EnTurno());
         Assert.Same(a.equipo1[0].posInstancia, a.turnos.posInstancia);
     }
+
+    [Fact]
+    public void D2_los_equipos_se_turnan_con_reloj_se_hieren_recogen_cajas_y_gana_el_ultimo_en_pie()
+    {
+        var a = Arena.Construir();
+        Engine.Frame();
+        a.Pulsar("RestarTeam1", 2);
+        a.Pulsar("RestarTeam2", 3);
+        a.Pulsar("CerrarMenu");
+        Engine.Run(3f);
+        DisparoPlayer a0 = a.equipo1[0], a1 = a.equipo1[1], b0 = a.equipo2[0];
+
+        // Team 1's pig aims: the dots start at its weapon; the acorn costs team 2's pig life.
+        Assert.Same(a0, a.EnTurno());
+        Disparar(a, a0, b0, () => Assert.True(Cerca(Punto(), a0.posInstancia.position)));
+        Assert.Equal((15f, 20f), (b0.vida, a0.vida));
+
+        // Team 2's turn, with the clock; a crate falls to its pig on turn and is taken, one that
+        // falls to team 1's pig waits; its dots start at its own weapon; its acorn hurts team 1.
+        Assert.Same(b0, a.EnTurno());
+        Engine.Run(1f);
+        Assert.True(a.turnos.timeCount > 0.9f && a.turnos.cronoObj.GetComponent<Animator>().GetInteger("estado") == 1);
+        var tomada = Caja(a, b0);
+        var espera = Caja(a, a1);
+        Engine.Run(1f);
+        Assert.True(tomada == null && espera != null);
+        Assert.True(Recogio(b0) && !Recogio(a1));
+        Disparar(a, b0, a0, () => Assert.True(Cerca(Punto(), b0.posInstancia.position)));
+        Assert.Equal((15f, 15f), (b0.vida, a0.vida));
+
+        Assert.Same(a1, a.EnTurno());
+        Disparar(a, a1, b0);
+        Assert.Equal(10f, b0.vida);
+
+        // Team 2 lets its clock run out: the warning 5 s before, then the turn goes to team 1.
+        Assert.Same(b0, a.EnTurno());
+        Engine.Run(21f);
+        Assert.True(a.turnos.source.isPlaying);
+        Engine.Run(7f);
+        Assert.Same(a0, a.EnTurno());
+        var otra = Caja(a, a0);
+        Engine.Run(1f);
+        Assert.True(otra == null && Recogio(a0));
+        Disparar(a, a0, b0);
+
+        Assert.Same(b0, a.EnTurno());
+        Disparar(a, b0, a1);
+        Assert.Same(a1, a.EnTurno());
+        Disparar(a, a1, b0, segundos: 2.5f);
+
+        // Team 2 is down: team 1 is the last standing, dances and the end canvas shows.
+        Assert.False(b0 != null && b0.vivo);
+        Assert.Empty(a.turnos.enemigos);
+        Assert.True(a.turnos.canvasPrueba.activeSelf && a.turnos.canvasPrueba.GetComponent<Animator>().GetBool("derrota"));
+        Assert.True(a0.scriptcerdo.Baile && a1.scriptcerdo.Baile);
+        Engine.Run(30f);
+        Assert.Same(a1, a.EnTurno()); // the match is over: no turn passes any more
+    }
+
+    static void Disparar(Arena a, DisparoPlayer cerdo, DisparoPlayer objetivo, System.Action alApuntar = null, float segundos = 6f)
+    {
+        a.Apuntar(cerdo, objetivo.transform.position);
+        alApuntar?.Invoke();
+        a.Soltar();
+        Engine.Run(segundos);
+    }
+
+    static Vector3 Punto() => GameObject.FindGameObjectsWithTag("punto")[0].transform.position;
+
+    static bool Cerca(Vector3 p, Vector3 q) => Mathf.Abs(p.x - q.x) < 2 && Mathf.Abs(p.y - q.y) < 2;
+
+    static GameObject Caja(Arena a, DisparoPlayer cerdo) =>
+        Object.Instantiate(a.caja, cerdo.transform.position + new Vector3(0, 3, 0), Quaternion.identity);
+
+    static bool Recogio(DisparoPlayer c) => typeof(DisparoPlayer).GetFields()
+        .Any(f => (f.Name.Contains("Recogi") || f.Name == "RayoReocida") && (bool)f.GetValue(c));
 }
