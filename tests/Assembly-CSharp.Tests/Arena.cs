@@ -88,13 +88,13 @@ public class Arena
         equipo1.Concat(equipo2).FirstOrDefault(c => c != null && c.turno && c.vivo);
 
     /// <summary>
-    /// The pig on turn takes the acorn, presses on its weapon and drags towards the given point;
+    /// The pig on turn takes the acorn (or the grenade), presses on its weapon and drags towards the given point;
     /// the release is left to the caller (Soltar), so that the aiming can be seen first.
     /// </summary>
-    public void Apuntar(DisparoPlayer cerdo, Vector3 objetivo)
+    public void Apuntar(DisparoPlayer cerdo, Vector3 objetivo, bool granada = false)
     {
         nivel.botones.OpenArmas();
-        nivel.botones.SetPiedra();
+        if (granada) nivel.botones.SetGranada(); else nivel.botones.SetPiedra();
         Engine.Frame();
         // The pig turns to face the drag, so its weapon's mouth ends up on that side.
         Vector3 p = cerdo.transform.position, o = cerdo.posInstancia.position;

@@ -120,6 +120,31 @@ public class MultijugadorTests : Escena
         Assert.Same(a1, a.EnTurno()); // the match is over: no turn passes any more
     }
 
+    [Fact]
+    public void D2_la_granada_hiere_a_los_cerdos_del_equipo_2_menos_con_la_distancia()
+    {
+        var a = Arena.Construir();
+        Engine.Frame();
+        a.Pulsar("RestarTeam1", 3);
+        a.Pulsar("RestarTeam2", 2);
+        a.Pulsar("CerrarMenu");
+        Engine.Run(3f);
+        DisparoPlayer b0 = a.equipo2[0], b1 = a.equipo2[1];
+        a.Apuntar(a.equipo1[0], b0.transform.position, granada: true);
+        a.Soltar();
+        Engine.Run(2.5f);
+        var estallido = GameObject.FindGameObjectWithTag("Bala").transform.position;
+        Engine.Click(a.nivel.botonGranada);
+        Engine.Run(0.5f);
+        // RadiusDamage's multiplayer branch: 15 at the blast, falling off to 0 at its radius of 4.
+        foreach (var b in new[] { b0, b1 })
+        {
+            float d = (estallido - b.transform.position).magnitude;
+            Assert.True(d < 4);
+            Assert.Equal(15f * (1 - d / 4), 20 - b.vida, 3);
+        }
+    }
+
     static void Disparar(Arena a, DisparoPlayer cerdo, DisparoPlayer objetivo, System.Action alApuntar = null, float segundos = 6f)
     {
         a.Apuntar(cerdo, objetivo.transform.position);
