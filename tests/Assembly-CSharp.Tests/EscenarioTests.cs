@@ -1,0 +1,147 @@
+// Jobs C6 (scenery), C7 (supply crates), C9 (AI turn) and C12 (in-level menus), each played in a
+// campaign level that example/Escenas.cs builds, with the scene objects each job adds.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class EscenarioTests : Escena
+{
+    /// <summary>A level built as a scene file would hold it; extra objects are added before it wakes.</summary>
+    static Escenas.Nivel Nivel(System.Action<Escenas.Nivel> mas = null, int jugadores = 2, int rivales = 1)
+    {
+        Escenas.Nivel n = null;
+        Engine.Build(() => { n = Escenas.Batalla(1, jugadores, rivales); mas?.Invoke(n); });
+        return n;
+    }
+
+    /// <summary>A prefab with a tag of its own, so the test can count its copies.</summary>
+    static GameObject Efecto(string tag)
+    {
+        var g = Engine.Prefab(tag);
+        g.tag = tag;
+        return g;
+    }
+
+    static int Copias(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+
+    /// <summary>A body in the explosions' layer (EnemyLayer), as the level's scenery is.</summary>
+    static GameObject Pieza(string nombre, float x, float y, bool cuerpo = true, bool caja = true)
+    {
+        var g = new GameObject(nombre) { tag = "destr", layer = Escenas.EnemyLayer };
+        g.transform.position = new Vector3(x, y, 0);
+        if (cuerpo) g.AddComponent<Rigidbody2D>().gravityScale = 0;
+        if (caja) g.AddComponent<BoxCollider2D>();
+        return g;
+    }
+
+    static GameObject Explosion(float radio = 4)
+    {
+        var e = Efecto("explosion");
+        e.AddComponent<RadiusDamage>().expRadius = radio;
+        return e;
+    }
+
+    /// <summary>A UI button whose onClick the scene wires to a handler.</summary>
+    static Button Boton(UnityAction accion)
+    {
+        var b = new GameObject("Boton").AddComponent<Button>();
+        b.onClick.AddListener(accion);
+        return b;
+    }
+
+    static void Hasta(System.Func<bool> condicion, float segundos = 40)
+    {
+        for (float t = 0; t < segundos && !condicion(); t += 1f / 30f) Engine.Frame();
+        Assert.True(condicion());
+    }
+
+    // ---------------- C6 scenery ----------------
+
+    [Fact]
+    public void C6_rocas_y_puentes_se_rompen_por_etapas_y_la_tnt_explota_en_cadena()
+    {
+        var sprites = new List<Sprite> { new Sprite("entera"), new Sprite("rota"), new Sprite("casi") };
+        Destruible roca = null; puentes puente = null; GameObject tnt = null, tnt2 = null;
+        var n = Nivel(n =>
+        {
+            var r = Pieza("Roca", 0, 0.5f, caja: false);
+            r.AddComponent<SpriteRenderer>();
+            r.AddComponent<PolygonCollider2D>();
+            roca = r.AddComponent<Destruible>();
+            roca.Rompible = true;
+            roca.particulas = Efecto("escombros");
+            var deco = r.AddComponent<Decorados>();
+            deco.SpriteStore = new List<Decorados.listasSprite> { new Decorados.listasSprite { listaInd = new List<Sprite>() },
+                                                                  new Decorados.listasSprite { listaInd = sprites } };
+            deco.tipo = 1;
+
+            var p = Pieza("Puente", 2, 2);
+            puente = p.AddComponent<puentes>();
+            var d = p.AddComponent<Destruible>();
+            d.espuente = true;
+            d.puenteScript = puente;
+            puente.particulas = Efecto("polvo");
+            foreach (var campo in new[] { "objeto1", "objeto2", "objeto3" })
+            {
+                var parte = new GameObject(campo);
+                parte.transform.SetParent(p.transform, false);
+                typeof(puentes).GetField(campo).SetValue(puente, parte);
+            }
+
+            foreach (var (x, cuerpo) in new[] { (1f, false), (3.5f, true) })
+            {
+                var t = Pieza("TNT", x, 0.5f, cuerpo).AddComponent<tntscript>();
+                t.chispas = Efecto("chispas");
+                t.metralla = Explosion();
+                t.explomov = Efecto("explomov");
+                if (cuerpo) tnt2 = t.gameObject; else tnt = t.gameObject;
+            }
+        });
+        Engine.Run(0.5f);
+        Assert.Same(sprites[0], roca.GetComponent<SpriteRenderer>().sprite);
+        Assert.True(puente.objeto1.activeSelf && !puente.objeto2.activeSelf);
+
+        // An acorn falls on the first crate of TNT; its blast hits the rock, the bridge and the second crate, whose blast hits them again.
+        Object.Instantiate(n.bellota, new Vector3(1, 4, 0), Quaternion.identity);
+        Engine.Run(1.5f);
+        Assert.True(tnt == null && tnt2 == null);
+        Assert.Equal((2, 2, 2), (Copias("chispas"), Copias("explomov"), Copias("explosion")));
+        Assert.Equal(2, roca.estado);
+        Assert.Same(sprites[2], roca.GetComponent<SpriteRenderer>().sprite);
+        Assert.True(!puente.objeto1.activeSelf && !puente.objeto2.activeSelf && puente.objeto3.activeSelf);
+
+        // A grenade detonated beside them breaks both (a throw shows the grenade button first).
+        n.botonGranada.gameObject.SetActive(true);
+        Object.Instantiate(n.granada, new Vector3(1, 1, 0), Quaternion.identity);
+        Engine.Frame();
+        Engine.Click(n.botonGranada);
+        Engine.Run(0.5f);
+        Assert.True(roca == null && puente == null);
+        Assert.Equal((1, 1), (Copias("escombros"), Copias("polvo")));
+    }
+
+    [Fact]
+    public void C6_el_campo_de_minas_lanza_por_los_aires_a_los_cerdos()
+    {
+        var n = Nivel(n =>
+        {
+            var campo = new GameObject("CampoMinas");
+            campo.transform.position = new Vector3(0, 0.5f, 0);
+            var caja = campo.AddComponent<BoxCollider2D>();
+            caja.isTrigger = true;
+            caja.size = new Vector2(20, 1);
+            var minas = campo.AddComponent<CampoMinas>();
+            minas.minas = Efecto("mina");
+            minas.fuerza = 1;
+        }, 1, 1);
+        float antes = n.cerdos[0].transform.position.y;
+        Engine.Run(1.5f);
+        Assert.True(Copias("mina") >= 2);
+        Assert.True(n.cerdos[0].transform.position.y > antes + 50);
+        Assert.True(n.enemigos[0].transform.position.y > antes + 50);
+    }
+}
