@@ -144,4 +144,86 @@ public class EscenarioTests : Escena
         Assert.True(n.cerdos[0].transform.position.y > antes + 50);
         Assert.True(n.enemigos[0].transform.position.y > antes + 50);
     }
+
+    // ---------------- C7 supply crates ----------------
+
+    /// <summary>The crate prefab: a body, Envios pointing at itself, and one icon prefab per reward, tagged with its name.</summary>
+    static GameObject Caja()
+    {
+        var c = Engine.Prefab("Caja");
+        c.AddComponent<Rigidbody2D>();
+        c.AddComponent<BoxCollider2D>();
+        var e = c.AddComponent<Envios>();
+        e.thisPrefab = c;
+        e.sonidoAlegria = Efecto("alegria");
+        foreach (var f in typeof(Envios).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(e) == null))
+        {
+            var icono = Efecto(f.Name);
+            icono.AddComponent<IconosBehave>().esSkin = f.Name == "newSkin";
+            f.SetValue(e, icono);
+        }
+        return c;
+    }
+
+    [Fact]
+    public void C7_cae_una_caja_de_refuerzo_y_el_cerdo_en_turno_recoge_granadas_que_vuelan_al_boton_de_armas()
+    {
+        var n = Nivel(n =>
+        {
+            n.save.player1 = n.cerdos[0].rango = 4; // rank 4: every weapon's button is shown (the first turn's buttons may come before the pig's Start reads its rank)
+            var camara = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CamaraSeguimiento>();
+            camara.xMin = -10; camara.xMax = -6; // the drop falls between xMin + 2 and xMax - 2: on the first pig, at x = -8
+            var refuerzo = new GameObject("Refuerzos").AddComponent<MunicionesRefuerzo>();
+            refuerzo.paratesteo = true;
+            refuerzo.prefabCaja = Caja();
+        }, 1, 1);
+        var cerdo = n.cerdos[0];
+        Engine.Run(2.9f);
+        Assert.True(cerdo.turno && n.municion.botngranada.activeSelf);
+        Assert.Equal(3, cerdo.grenadeamount);
+        Random.InitState(14); // the crate rolls grenades, 2 of them
+        Hasta(() => Copias("alegria") > 0, 10);
+        Assert.Equal(5, cerdo.grenadeamount);
+        Assert.True(cerdo.GranadaRecogidas);
+        Assert.Equal("5", n.municion.grenadeamount.text);
+        var iconos = GameObject.FindGameObjectsWithTag("Granada");
+        Assert.Equal(3, iconos.Length);
+        var seleccion = GameObject.FindGameObjectWithTag("seleccion").transform.position;
+        Engine.Frame();
+        var destino = Camera.main.ScreenToWorldPoint(new Vector3(seleccion.x, seleccion.y, 0));
+        float lejos = Vector2.Distance(iconos[0].transform.position, destino);
+        Engine.Run(0.3f);
+        Assert.True(Vector2.Distance(iconos[0].transform.position, destino) < lejos / 2);
+        Engine.Run(3);
+        Assert.Equal(0, Copias("Granada"));
+        Assert.Equal(5, cerdo.grenadeamount); // the crate is gone: nothing more to collect
+    }
+
+    [Fact]
+    public void C7_la_caja_reemplaza_el_arma_sin_boton_solo_la_recoge_el_cerdo_en_turno_y_la_de_recompensa_guarda_una_skin()
+    {
+        var n = Nivel(); // rank 0 and no speciality: no grenade button
+        var (uno, dos) = (n.cerdos[0], n.cerdos[1]);
+        var caja = Caja();
+        Engine.Run(4);
+        Assert.True(uno.turno && !n.municion.botngranada.activeSelf);
+
+        var ajena = Object.Instantiate(caja, dos.transform.position, Quaternion.identity);
+        Random.InitState(14); // grenades, 2 of them
+        Object.Instantiate(caja, uno.transform.position, Quaternion.identity);
+        Engine.Run(0.2f);
+        Assert.Equal((2, 3), (uno.grenadeamount, dos.grenadeamount));
+        Assert.True(n.municion.botngranada.activeSelf);
+        Assert.True(ajena != null);
+
+        caja.GetComponent<Envios>().esReward = true; // read in Awake, so set on the prefab
+        Random.InitState(0); // skin slot 8
+        Object.Instantiate(caja, uno.transform.position, Quaternion.identity);
+        Engine.Run(0.2f);
+        Assert.Equal(1, n.save._skinarray[8]);
+        Assert.Equal(1, Copias("newSkin"));
+        SAveManager leido = null;
+        Engine.Build(() => leido = Con<SAveManager>());
+        Assert.Equal(1, leido._skinarray[8]);
+    }
 }
