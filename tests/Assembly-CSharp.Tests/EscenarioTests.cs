@@ -226,4 +226,75 @@ public class EscenarioTests : Escena
         Engine.Build(() => leido = Con<SAveManager>());
         Assert.Equal(1, leido._skinarray[8]);
     }
+
+    // ---------------- C9 AI turn ----------------
+
+    [Fact]
+    public void C9_el_cerdo_rival_apunta_a_un_cerdo_al_azar_y_dispara_una_granada_que_explota()
+    {
+        var n = Nivel(n =>
+        {
+            n.turnos.cronoTime = 6; // the player's clock runs out soon
+            var e = n.enemigos[0];
+            e.heightMin = e.heightMax = 5;
+            e.offPrecision = 0;
+            e.municion = Escenas.Municion("GranadaEnemiga");
+            var g = e.municion.AddComponent<GranadaEnemigo>();
+            g.chispas = Efecto("chispas");
+            g.metralla = Explosion();
+        });
+        var rival = n.enemigos[0];
+        Hasta(() => rival.turno, 15);
+        Hasta(() => rival.CerdoAnim.GetBool("Disparo"), 5);
+        Engine.Send(rival.CerdoAnim.GetComponent<EventosEnemigos>(), "EventDisparo", 1); // the firing clip's event
+
+        // From the height drawn (5 above itself) and no miss, the throw reaches one of the player pigs on the left.
+        var r = rival.transform.position;
+        float vy = Mathf.Sqrt(2 * 9.8f * (r.y + 5)), tiempo = 2 * vy / 9.8f;
+        var v = rival.pruebaobs.GetComponent<Rigidbody2D>().velocity;
+        Assert.Equal(vy, v.y, 3);
+        var blanco = Assert.Single(n.cerdos, c => Mathf.Abs(-(r.x - c.transform.position.x - Mathf.Abs(c.transform.position.y - r.y) - 1) / tiempo - v.x) < 1e-3f);
+        Assert.False(rival.turno || rival.CerdoAnim.GetBool("Disparo"));
+        Assert.Equal(180, rival.transform.eulerAngles.y, 1);
+
+        Hasta(() => blanco.vida < 20, 8);
+        Assert.Equal(1, Copias("chispas"));
+        Assert.True(rival.pruebaobs == null);
+    }
+
+    [Fact]
+    public void C9_el_rival_camuflado_se_descubre_en_su_turno_o_al_recibir_un_golpe()
+    {
+        var n = Nivel(n =>
+        {
+            n.turnos.cronoTime = 6;
+            foreach (var e in n.enemigos)
+            {
+                e.Camuflaje = true;
+                e.partBox = Efecto("astillas");
+                var piel = new GameObject("Piel");
+                piel.transform.SetParent(e.transform, false);
+                e.cerdoSkin.Add(piel);
+            }
+        }, 1, 2);
+        var (primero, segundo) = (n.enemigos[0], n.enemigos[1]);
+        Engine.Frame();
+        Assert.True(primero.cajaSorpresa.activeSelf && !primero.health.enabled && !primero.cerdoSkin[0].activeSelf);
+
+        // An acorn on the second one unmasks it and does half its damage.
+        Object.Instantiate(n.bellota, segundo.transform.position + new Vector3(0, 3, 0), Quaternion.identity);
+        Hasta(() => !segundo.Camuflaje, 3);
+        Assert.Equal(20 - 2.5f, segundo.vida);
+        Assert.True(segundo.health.enabled && segundo.cerdoSkin[0].activeSelf && !segundo.cajaSorpresa.activeSelf);
+
+        // The first one unmasks 1.5 s after its turn comes.
+        Hasta(() => primero.turno, 15);
+        Engine.Run(1.4f);
+        Assert.True(primero.Camuflaje);
+        Engine.Run(0.2f);
+        Assert.False(primero.Camuflaje);
+        Assert.True(primero.health.enabled && primero.cerdoSkin[0].activeSelf && !primero.cajaSorpresa.activeSelf);
+        Assert.Equal((1f, 2f), (primero.GetComponent<CapsuleCollider2D>().size.x, primero.GetComponent<CapsuleCollider2D>().size.y));
+        Assert.Equal(2, Copias("astillas"));
+    }
 }
