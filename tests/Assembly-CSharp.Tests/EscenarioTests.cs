@@ -297,4 +297,144 @@ public class EscenarioTests : Escena
         Assert.Equal((1f, 2f), (primero.GetComponent<CapsuleCollider2D>().size.x, primero.GetComponent<CapsuleCollider2D>().size.y));
         Assert.Equal(2, Copias("astillas"));
     }
+
+    // ---------------- C12 in-level menus ----------------
+
+    [Fact]
+    public void C12_los_prismaticos_sueltan_la_camara_amplian_al_tocar_paran_el_reloj_y_la_camara_se_desplaza_con_sus_botones()
+    {
+        var n = Nivel();
+        var b = n.botones;
+        var camara = Camera.main;
+        var seguir = camara.GetComponent<CamaraSeguimiento>();
+        Engine.Run(4);
+        var anteojos = Boton(b.AbrirAnteojos);
+        Engine.Click(anteojos);
+        Assert.True(!seguir.movimiento && n.turnos.Pausa && b.ImagenVisor.activeSelf && b.izcam.activeSelf && b.decam.activeSelf);
+        Assert.False(b.cronoObj.GetComponent<Animator>().enabled);
+        float reloj = n.turnos.timeCount;
+        Engine.Run(1);
+        Assert.Equal(reloj, n.turnos.timeCount);
+
+        // A touch zooms in where it lands; letting go zooms back out.
+        var inicio = camara.transform.position;
+        Input.mousePosition = new Vector3(1440, 540, 0);
+        var punto = camara.ScreenToWorldPoint(Input.mousePosition);
+        Input.SetMouseButton(true);
+        Engine.Frame();
+        Assert.Equal(5, camara.orthographicSize);
+        Assert.Equal((punto.x, punto.y), (camara.transform.position.x, camara.transform.position.y));
+        Input.SetMouseButton(false);
+        Engine.Frame();
+        Assert.Equal(9.726628f, camara.orthographicSize);
+        Assert.Equal(inicio, camara.transform.position);
+
+        // The pan buttons move it 5 units a second while held, and stop at the map's edge.
+        Engine.Click(Boton(b.MoverCamDE));
+        Engine.Run(1);
+        Engine.Click(Boton(b.DejardeMover));
+        Engine.Run(0.5f);
+        Assert.Equal(inicio.x + 5, camara.transform.position.x, 1);
+        Engine.Click(Boton(b.MoverCamIZ));
+        Engine.Run(4);
+        Assert.False(b.pointerDown);
+        Assert.InRange(camara.transform.position.x, seguir.xMin - 0.2f, seguir.xMin);
+
+        Engine.Click(anteojos);
+        Assert.True(seguir.movimiento && !n.turnos.Pausa && !b.ImagenVisor.activeSelf && b.cronoObj.GetComponent<Animator>().enabled);
+        Engine.Run(1);
+        Assert.True(n.turnos.timeCount > reloj + 0.9f);
+    }
+
+    [Fact]
+    public void C12_la_pausa_para_el_tiempo_y_desde_ella_se_vuelve_a_la_campana_o_al_primer_menu()
+    {
+        Escenas.Nivel otro = null;
+        Engine.SceneNames = Escenas.Nombres;
+        Engine.SceneLoader = (nombre, indice) => { if (indice >= 2) otro = Escenas.Batalla(indice - 1); };
+        var n = Nivel();
+        var b = n.botones;
+        Engine.Run(4);
+        Engine.Click(Boton(b.AbrirPausa));
+        Assert.True(b.menuPausa.activeSelf && !b.AnteojosBoton.activeSelf && !b.botonArmas.activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        float reloj = n.turnos.timeCount;
+        Engine.Run(2);
+        Assert.Equal(reloj, n.turnos.timeCount);
+
+        Engine.Click(Boton(b.CerrarPausa));
+        Assert.True(!b.menuPausa.activeSelf && b.AnteojosBoton.activeSelf && b.botonArmas.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Engine.Run(1);
+        Assert.True(n.turnos.timeCount > reloj);
+
+        Engine.Click(Boton(b.RecargarPartida));
+        Engine.Frame();
+        Assert.Equal("MenuCampaña", SceneManager.GetActiveScene().name);
+        Assert.True(n.turnos == null);
+        SceneManager.LoadScene(2); // the map loads level 1 again
+        Engine.Frame();
+        Engine.Click(Boton(otro.botones.RecargarMultiplayer));
+        Engine.Frame();
+        Assert.Equal("FirstMenu", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void C12_los_regalos_salen_en_el_nivel_mas_nuevo_y_los_sustitutos_en_uno_ya_pasado()
+    {
+        SAveManager save = null;
+        Engine.Build(() => save = Con<SAveManager>("GameController"));
+        save.currentlevel = 3;
+        save.Guardar();
+        Engine.Reset();
+
+        var listas = new Dictionary<int, (GameObject regalo, GameObject sustituto)>();
+        Nivel(n =>
+        {
+            foreach (int fase in new[] { 3, 2 })
+            {
+                var r = new GameObject("Regalos").AddComponent<RegalosPuntuales>();
+                r.numeroFase = fase;
+                r.regalos.Add(new GameObject("Regalo"));
+                r.sustitutos.Add(new GameObject("Sustituto"));
+                listas[fase] = (r.regalos[0], r.sustitutos[0]);
+            }
+        });
+        Assert.All(listas.Values, l => Assert.False(l.regalo.activeSelf || l.sustituto.activeSelf));
+        Engine.Run(0.2f);
+        Assert.True(listas[3].regalo.activeSelf && !listas[3].sustituto.activeSelf);
+        Assert.True(!listas[2].regalo.activeSelf && listas[2].sustituto.activeSelf);
+    }
+
+    [Fact]
+    public void C12_la_explicacion_pasa_sus_paginas_con_el_juego_parado_y_luego_da_el_primer_turno()
+    {
+        Explicacion ex = null;
+        var n = Nivel(n =>
+        {
+            n.turnos.procNormal = false;
+            ex = new GameObject("Explicacion").AddComponent<Explicacion>();
+            for (int i = 0; i < 4; i++)
+            {
+                var pagina = new GameObject("Pagina" + i);
+                pagina.transform.SetParent(ex.transform, false);
+                ex.objetos.Add(pagina);
+            }
+        });
+        Assert.Equal(0, Time.timeScale); // set in Awake; SAveManager.Start sets it back to 1 in the first frame
+        Engine.Run(1);
+        Assert.True(n.turnos.Pausa && n.turnos.timeCount == 0);
+        Assert.Equal(new[] { true, false, false, false }, ex.objetos.Select(o => o.activeSelf));
+        Assert.DoesNotContain(n.cerdos, c => c.turno);
+
+        var siguiente = Boton(ex.Next);
+        for (int i = 0; i < 3; i++) Engine.Click(siguiente);
+        Assert.Equal(new[] { false, false, false, true }, ex.objetos.Select(o => o.activeSelf));
+        Engine.Click(siguiente);
+        Assert.False(ex.gameObject.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(n.cerdos[0].turno && !n.turnos.Pausa);
+        Engine.Run(1);
+        Assert.True(n.turnos.timeCount > 0.9f);
+    }
 }
