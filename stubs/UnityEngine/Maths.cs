@@ -162,7 +162,8 @@ namespace UnityEngine
         static System.Random generador = new System.Random(0);
         public static void InitState(int seed) => generador = new System.Random(seed);
         public static int Range(int minInclusive, int maxExclusive)
-            => maxExclusive <= minInclusive ? minInclusive : generador.Next(minInclusive, maxExclusive);
+            => maxExclusive == minInclusive ? minInclusive
+             : maxExclusive < minInclusive ? generador.Next(maxExclusive, minInclusive) + 1 : generador.Next(minInclusive, maxExclusive);
         public static float Range(float minInclusive, float maxInclusive)
             => minInclusive + (float)generador.NextDouble() * (maxInclusive - minInclusive);
     }
