@@ -1,0 +1,59 @@
+// Test helpers for the weapons: a level 1 battle from example/Escenas with extra weapon prefabs, a
+// throw by press, drag and release as a player does it, and frames run until something happens.
+using System;
+using UnityEngine;
+
+public static class Combate
+{
+    /// <summary>Builds level 1 (extra sets prefabs and fields before the scene wakes) and lets the pigs land.</summary>
+    public static Escenas.Nivel Nivel(Action<Escenas.Nivel> extra = null, int jugadores = 1, int rivales = 1)
+    {
+        Escenas.Nivel n = null;
+        Engine.Build(() => { n = Escenas.Batalla(1, jugadores, rivales); extra?.Invoke(n); });
+        Engine.Run(4f);
+        return n;
+    }
+
+    /// <summary>Opens the weapons menu, chooses one, then presses on the weapon, drags and lets go so that it flies to the target.</summary>
+    public static void Lanzar(Escenas.Nivel n, DisparoPlayer cerdo, Vector3 objetivo, Action<Botones> elegir)
+    {
+        n.botones.OpenArmas();
+        elegir(n.botones);
+        Engine.Frame();
+        var d = objetivo - cerdo.posInstancia.position;
+        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y - 1));
+        float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
+        Arrastrar(cerdo, new Vector3(pixeles, pixeles, 0));
+    }
+
+    /// <summary>Press on the pig's weapon, drag by the given pixels, release.</summary>
+    public static void Arrastrar(DisparoPlayer cerdo, Vector3 arrastre)
+    {
+        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
+        Input.mousePosition = inicio;
+        Input.SetMouseButton(true);
+        Engine.Frame();
+        Input.mousePosition = inicio + arrastre;
+        Engine.Frame();
+        Input.SetMouseButton(false);
+        Engine.Frame();
+    }
+
+    /// <summary>Runs frames until the condition holds (false if it never does within the seconds).</summary>
+    public static bool Hasta(Func<bool> condicion, float segundos = 10f)
+    {
+        for (float t = 0; t < segundos; t += 1f / 30f)
+        {
+            if (condicion()) return true;
+            Engine.Frame();
+        }
+        return condicion();
+    }
+
+    /// <summary>The AI pig's turn: once its firing animation is on, the clip's event fires the shot.</summary>
+    public static void DisparaRival(Enemigo rival)
+    {
+        Xunit.Assert.True(Hasta(() => rival.turno && rival.CerdoAnim.GetBool("Disparo")));
+        Engine.Send(rival.CerdoAnim.GetComponent<EventosEnemigos>(), "EventDisparo", 1);
+    }
+}
