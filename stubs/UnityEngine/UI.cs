@@ -15,7 +15,8 @@ namespace UnityEngine.Events
         List<UnityAction> oyentes = new List<UnityAction>();
         public void AddListener(UnityAction call) => oyentes.Add(call);
         public void RemoveAllListeners() => oyentes.Clear();
-        public void Invoke() { foreach (var o in oyentes.ToArray()) o(); }
+        // As Unity's InvokableCall, a listener whose target object was destroyed is skipped.
+        public void Invoke() { foreach (var o in oyentes.ToArray()) if (!(o.Target is UnityEngine.Object t) || t) o(); }
         internal UnityEvent Copia() { var c = (UnityEvent)MemberwiseClone(); c.oyentes = new List<UnityAction>(oyentes); return c; }
     }
 
@@ -24,7 +25,7 @@ namespace UnityEngine.Events
         List<UnityAction<T0>> oyentes = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => oyentes.Add(call);
         public void RemoveAllListeners() => oyentes.Clear();
-        public void Invoke(T0 arg0) { foreach (var o in oyentes.ToArray()) o(arg0); }
+        public void Invoke(T0 arg0) { foreach (var o in oyentes.ToArray()) if (!(o.Target is UnityEngine.Object t) || t) o(arg0); }
         internal UnityEvent<T0> Copia() { var c = (UnityEvent<T0>)MemberwiseClone(); c.oyentes = new List<UnityAction<T0>>(oyentes); return c; }
     }
 }

@@ -21,7 +21,7 @@ public static class Combate
         elegir(n.botones);
         Engine.Frame();
         var d = objetivo - cerdo.posInstancia.position;
-        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y - 1));
+        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y));
         float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
         Arrastrar(cerdo, new Vector3(pixeles, pixeles, 0));
     }
@@ -56,4 +56,48 @@ public static class Combate
         Xunit.Assert.True(Hasta(() => rival.turno && rival.CerdoAnim.GetBool("Disparo")));
         Engine.Send(rival.CerdoAnim.GetComponent<EventosEnemigos>(), "EventDisparo", 1);
     }
+
+    /// <summary>The AI side's turn (whichever AI pig has it fires), until the player's pig has its turn again.</summary>
+    public static void TurnoRival(Escenas.Nivel n, DisparoPlayer cerdo)
+    {
+        Enemigo rival = null;
+        Xunit.Assert.True(Hasta(() => (rival = n.enemigos.Find(e => e != null && e.turno)) != null));
+        DisparaRival(rival);
+        Xunit.Assert.True(Hasta(() => cerdo.turno && !n.turnos.corrutinaOn, 25));
+    }
+
+    /// <summary>When the thrown weapon (tagged Bala) is at the middle of the target's body, the grenade button is clicked; returns where it blew.</summary>
+    public static Vector3 Detonar(Escenas.Nivel n, Component objetivo)
+    {
+        GameObject bala = null;
+        Xunit.Assert.True(Hasta(() => (bala = GameObject.FindGameObjectWithTag("Bala")) != null
+            && Vector3.Distance(bala.transform.position, objetivo.transform.position) < 0.4f, 5));
+        var donde = bala.transform.position;
+        Engine.Click(n.botonGranada);
+        return donde;
+    }
+
+    /// <summary>A thrown grenade's prefab: Proyectil, with what it leaves when the button detonates it.</summary>
+    public static GameObject Granada(string nombre, GameObject metralla)
+    {
+        var g = Escenas.Municion(nombre);
+        var p = g.AddComponent<Proyectil>();
+        p.chispas = Engine.Prefab("Chispas");
+        p.metralla = metralla;
+        return g;
+    }
+
+    /// <summary>A fragment's prefab: a small body with the given behaviour (Metralla, MetrallaSanacion).</summary>
+    public static GameObject Fragmento<T>(string nombre) where T : MonoBehaviour, new()
+    {
+        var g = Engine.Prefab(nombre);
+        g.AddComponent<Rigidbody2D>();
+        g.AddComponent<CircleCollider2D>().radius = 0.1f;
+        g.AddComponent<T>();
+        return g;
+    }
+
+    /// <summary>What RadiusDamage takes from a pig at that distance from the blast.</summary>
+    public static float Daño(float damage, float radio, Vector3 explosion, Component cerdo)
+        => damage * (1 - (explosion - cerdo.transform.position).magnitude / radio);
 }
