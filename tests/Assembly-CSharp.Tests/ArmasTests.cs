@@ -58,10 +58,7 @@ public class ArmasTests : Escena
         Engine.Reset();
         n = Combate.Nivel(x =>
         {
-            var fuerte = Engine.Prefab("ExplosionFuerte");
-            var rd = fuerte.AddComponent<RadiusDamage>();
-            (rd.expRadius, rd.damage) = (5, 25);
-            x.cerdos[0].granadaFuerte = Combate.Granada("GranadaFuerte", fuerte);
+            x.cerdos[0].granadaFuerte = Combate.Granada("GranadaFuerte", Combate.Explosion(5, 25));
             var fuego = Combate.Fragmento<Metralla>("Fuego");
             fuego.GetComponent<Metralla>().napal = true;
             x.cerdos[0].napal = Combate.Granada("Napal", fuego);
@@ -83,5 +80,155 @@ public class ArmasTests : Escena
         Assert.True(Combate.Hasta(() => r[2].vida != antes, 1));
         Assert.Equal(antes - 3, r[2].vida, 3);
         Assert.Equal(1, cerdo.napalmamount);
+    }
+
+    [Fact]
+    public void C5_la_bellota_y_el_disparo_multiple_dañan_al_rival()
+    {
+        var n = Combate.Nivel(x =>
+        {
+            x.cerdos[0].multiple = Escenas.Municion("BalaMultiple");
+            var db = x.cerdos[0].multiple.AddComponent<DestroyBalls>();
+            (db.esBala, db.sonidoBala) = (true, Engine.Prefab("Sonido"));
+            // The muzzle also in front along the aim: the multiple shot turns the weapon (LookAt),
+            // and Escenas' muzzle at (0.5, 0.5, 0) then lies inside the pig's own body.
+            x.cerdos[0].posInstancia.localPosition = new Vector3(0.5f, 0.5f, 1);
+        });
+        var (cerdo, rival) = (n.cerdos[0], n.enemigos[0]);
+        Combate.Lanzar(n, cerdo, rival.transform.position, b => b.SetPiedra());
+        Assert.True(Combate.Hasta(() => rival.vida < 20, 5));
+        Assert.Equal(15f, rival.vida);
+        Assert.True(n.turnos.corrutinaOn);
+        Combate.TurnoRival(n, cerdo);
+
+        float antes = rival.vida;
+        Combate.Lanzar(n, cerdo, rival.transform.position, b => b.SetMultiple(), 1);
+        Assert.Equal(6, GameObject.FindGameObjectsWithTag("Bala").Length);
+        Assert.Equal(1, cerdo.multipleamount);
+        Assert.True(Combate.Hasta(() => n.turnos.corrutinaOn, 3));
+        Assert.True(antes - rival.vida >= 5 && (antes - rival.vida) % 5 == 0);
+    }
+
+    [Fact]
+    public void C5_el_misil_y_el_misil_teledirigido_con_sus_botones()
+    {
+        var n = Combate.Nivel(x =>
+        {
+            var c = x.cerdos[0];
+            c.fuerzaMisil = 15;
+            var m = Combate.Misil<MissilBehav>("Misil");
+            (m.exploefx, m.autoprefab) = (Combate.Explosion(4, 15), m.gameObject);
+            c.misil = m.gameObject;
+            var rm = Combate.Misil<RadioMisil>("RadioMisil");
+            (rm.exploefx, rm.autoprefab, rm.bulletSpeed) = (Combate.Explosion(4, 15), rm.gameObject, 10);
+            c.radiomisil = rm.gameObject;
+            GameObject.FindWithTag("rotarup").AddComponent<UnityEngine.UI.Button>();
+            GameObject.FindWithTag("rotardown").AddComponent<UnityEngine.UI.Button>();
+        });
+        var (cerdo, rival) = (n.cerdos[0], n.enemigos[0]);
+        Combate.Elegir(n, b => b.SetMisil(), 1);
+        Combate.Arrastrar(cerdo, (rival.transform.position - cerdo.arma.transform.position).normalized * 300);
+        Assert.Equal(1, cerdo.missilamount);
+        Assert.True(Combate.Hasta(() => rival.vida < 20, 3));
+        Assert.True(n.turnos.corrutinaOn);
+        Combate.TurnoRival(n, cerdo);
+
+        // The steerable missile leaves at 45 degrees, over the rival; the down button turns it onto it.
+        float antes = rival.vida;
+        Combate.Elegir(n, b => b.SetRadioMisil(), 1);
+        Combate.Arrastrar(cerdo, new Vector3(300, 300, 0));
+        var up = GameObject.FindWithTag("rotarup");
+        Assert.True(up.activeSelf && GameObject.FindWithTag("rotardown").activeSelf);
+        var misil = GameObject.FindGameObjectWithTag("Bala").transform;
+        var a = misil.position;
+        Engine.Frame();
+        Assert.Equal(45f, Mathf.Atan2(misil.position.y - a.y, misil.position.x - a.x) * Mathf.Rad2Deg, 0);
+        float Angulo() => Mathf.Atan2(rival.transform.position.y - misil.position.y, rival.transform.position.x - misil.position.x) * Mathf.Rad2Deg;
+        Assert.True(Combate.Hasta(() => Angulo() < -15, 2));
+        for (int i = 0; i < 6; i++) Engine.Click(GameObject.FindWithTag("rotardown").GetComponent<UnityEngine.UI.Button>());
+        a = misil.position;
+        Engine.Frame();
+        Assert.Equal(-15f, Mathf.Atan2(misil.position.y - a.y, misil.position.x - a.x) * Mathf.Rad2Deg, 0);
+        Assert.True(Combate.Hasta(() => rival.vida < antes, 3));
+        Assert.False(up.activeSelf);
+        Assert.Equal(1, cerdo.radiomissilamount);
+    }
+
+    [Fact]
+    public void C5_el_sedante_le_quita_un_turno_y_el_gas_de_precision_le_quita_puntería()
+    {
+        var n = Combate.Nivel(x =>
+        {
+            var c = x.cerdos[0];
+            c.sedante = Escenas.Municion("Sedante");
+            c.sedante.AddComponent<AudioSource>();
+            c.sedante.AddComponent<Sedante>().Ronquido = Engine.Prefab("Ronquido");
+            c.precision = Escenas.Municion("Precision");
+            c.precision.AddComponent<AudioSource>();
+            c.precision.AddComponent<BombaPrecision>();
+            var nube = c.precision.AddComponent<CircleCollider2D>();
+            (nube.isTrigger, nube.radius) = (true, 2);
+        });
+        var (cerdo, rival) = (n.cerdos[0], n.enemigos[0]);
+        Combate.Lanzar(n, cerdo, rival.transform.position, b => b.SetSedante());
+        Assert.True(Combate.Hasta(() => rival.dormido, 5));
+        Assert.Equal(18f, rival.vida);
+        bool jugo = false;
+        Assert.True(Combate.Hasta(() => { jugo |= rival.turno; return cerdo.turno && !n.turnos.corrutinaOn; }, 10));
+        Assert.False(jugo);
+        Assert.False(rival.dormido);
+
+        Combate.Lanzar(n, cerdo, rival.transform.position, b => b.SetPrecision());
+        Assert.True(Combate.Hasta(() => rival.offPrecision > 5, 5));
+        Assert.Equal(0, rival.offPrecision % 5);
+        Assert.False(n.turnos.corrutinaOn);
+        Assert.True(Combate.Hasta(() => n.turnos.corrutinaOn, 8));
+        Assert.Equal(1, cerdo.precisionamount);
+    }
+
+    [Fact]
+    public void C5_el_rayo_y_el_cerdo_de_refuerzo_caen_en_la_mira()
+    {
+        croosScript cruz = null;
+        scopescript mira = null;
+        var n = Combate.Nivel(x =>
+        {
+            cruz = GameObject.FindWithTag("cross").GetComponent<croosScript>();
+            cruz.rayo = Engine.Prefab("Rayo");
+            var impacto = Combate.Explosion(3, 15);
+            impacto.transform.SetParent(cruz.rayo.transform, false);
+            impacto.transform.localPosition = new Vector3(0, -7, 10);
+            cruz.playerPrefab = Combate.CerdoRefuerzo(x);
+            mira = GameObject.FindWithTag("botscopes").GetComponent<scopescript>();
+            mira.velocity = 10;
+        });
+        var (cerdo, rival) = (n.cerdos[0], n.enemigos[0]);
+        Combate.Elegir(n, b => b.SetRayo());
+        Combate.Arrastrar(cerdo, Vector3.zero);
+        Assert.True(cruz.gameObject.activeSelf);
+        mira.rigth();
+        Assert.True(Combate.Hasta(() => cruz.transform.position.x >= rival.transform.position.x, 3));
+        mira.rigth2();
+        Engine.Send(cruz, "caerayo");
+        var golpe = cruz.transform.position + new Vector3(0, -7, 10);
+        Engine.Frame();
+        Assert.Equal(20 - Combate.Daño(15, 3, golpe, rival), rival.vida, 3);
+        Assert.Equal(0, cerdo.rayoamount);
+        Assert.True(n.turnos.corrutinaOn);
+        Combate.TurnoRival(n, cerdo);
+
+        Combate.Elegir(n, b => b.SetPintura());
+        Combate.Arrastrar(cerdo, Vector3.zero);
+        mira.oaoao();
+        Assert.True(Combate.Hasta(() => cruz.transform.position.x <= -4, 3));
+        mira.asgag();
+        float donde = cruz.transform.position.x;
+        Engine.Send(cruz, "caerayo");
+        Assert.Equal(2, n.turnos.players.Count);
+        Assert.True(n.turnos.corrutinaOn);
+        Assert.Equal(0, cerdo.paintamount);
+        var refuerzo = n.turnos.players[1].GetComponent<DisparoPlayer>();
+        Assert.True(Combate.Hasta(() => refuerzo.OnGround && refuerzo.transform.position.y < 1.1f, 10));
+        Assert.Equal(donde, refuerzo.transform.position.x, 1);
     }
 }

@@ -15,15 +15,22 @@ public static class Combate
     }
 
     /// <summary>Opens the weapons menu, chooses one, then presses on the weapon, drags and lets go so that it flies to the target.</summary>
-    public static void Lanzar(Escenas.Nivel n, DisparoPlayer cerdo, Vector3 objetivo, Action<Botones> elegir)
+    public static void Lanzar(Escenas.Nivel n, DisparoPlayer cerdo, Vector3 objetivo, Action<Botones> elegir, float espera = 0)
     {
-        n.botones.OpenArmas();
-        elegir(n.botones);
-        Engine.Frame();
+        Elegir(n, elegir, espera);
         var d = objetivo - cerdo.posInstancia.position;
         float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y));
         float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
         Arrastrar(cerdo, new Vector3(pixeles, pixeles, 0));
+    }
+
+    /// <summary>Opens the weapons menu and chooses one; a bazooka comes to hand after the wait.</summary>
+    public static void Elegir(Escenas.Nivel n, Action<Botones> elegir, float espera = 0)
+    {
+        n.botones.OpenArmas();
+        elegir(n.botones);
+        Engine.Frame();
+        Engine.Run(espera);
     }
 
     /// <summary>Press on the pig's weapon, drag by the given pixels, release.</summary>
@@ -100,4 +107,54 @@ public static class Combate
     /// <summary>What RadiusDamage takes from a pig at that distance from the blast.</summary>
     public static float Daño(float damage, float radio, Vector3 explosion, Component cerdo)
         => damage * (1 - (explosion - cerdo.transform.position).magnitude / radio);
+
+    /// <summary>A blast's prefab: RadiusDamage with its radius and damage.</summary>
+    public static GameObject Explosion(float radio, float daño)
+    {
+        var g = Engine.Prefab("Explosion");
+        var rd = g.AddComponent<RadiusDamage>();
+        (rd.expRadius, rd.damage) = (radio, daño);
+        return g;
+    }
+
+    /// <summary>A missile's prefab: a thrown body without gravity with the given behaviour.</summary>
+    public static T Misil<T>(string nombre) where T : MonoBehaviour, new()
+    {
+        var g = Escenas.Municion(nombre);
+        g.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return g.AddComponent<T>();
+    }
+
+    /// <summary>The reinforcement pig's prefab: a player pig (CerdoInvocado) as CerdoJugador makes it, outside the scene.</summary>
+    public static GameObject CerdoRefuerzo(Escenas.Nivel n)
+    {
+        var g = Engine.Prefab("Refuerzo");
+        g.tag = "Player";
+        g.layer = Escenas.EnemyLayer;
+        g.AddComponent<Rigidbody2D>();
+        g.AddComponent<CapsuleCollider2D>().size = new Vector2(1, 2);
+        var pies = g.AddComponent<CircleCollider2D>();
+        (pies.isTrigger, pies.radius, pies.offset) = (true, 0.3f, new Vector2(0, -1.1f));
+        g.AddComponent<AudioSource>();
+        var dp = g.AddComponent<DisparoPlayer>();
+        var modelo = Parte(g, "Modelo");
+        modelo.AddComponent<Animator>();
+        modelo.AddComponent<AudioSource>();
+        var sc = modelo.AddComponent<ScriptCerdo>();
+        sc.playersc = dp;
+        Inspector.Rellenar(sc);
+        (dp.scriptcerdo, dp.prefPlayer, dp.CerdoInvocado, dp.fuerza) = (sc, g, true, 20);
+        dp.arma = Parte(g, "Arma");
+        dp.posInstancia = Parte(dp.arma, "Salida").transform;
+        (dp.piedra, dp.granada) = (n.bellota, n.granada);
+        Inspector.Rellenar(dp);
+        return g;
+    }
+
+    static GameObject Parte(GameObject padre, string nombre)
+    {
+        var g = Engine.Prefab(nombre);
+        g.transform.SetParent(padre.transform, false);
+        return g;
+    }
 }
