@@ -140,10 +140,10 @@ public static class Escenas
         n.save = Con("GameController").AddComponent<SAveManager>();
         Con("Respawn").AddComponent<saverecompensa>();
         Inspector.Rellenar(Con("Finish").AddComponent<GoogleMobileAdsDemoScript>()).btVideo = null;
-        Con("Alturacam", "Alturacam", 0, 4);
-
-        var cam = Con("MainCamera", "Camara", 0, 4);
-        cam.transform.position = new Vector3(0, 4, -10);
+        // The camera's height: its lower edge at -6.37, as DisparoPlayer's aiming sums expect.
+        Con("Alturacam", "Alturacam", 0, 3.4f);
+        var cam = Con("MainCamera", "Camara");
+        cam.transform.position = new Vector3(0, 3.4f, -10);
         cam.AddComponent<Camera>().orthographicSize = 9.726628f;
         var seguir = cam.AddComponent<CamaraSeguimiento>();
         foreach (var plano in new[] { "plano1", "plano2", "plano3", "plano4" })
@@ -157,9 +157,11 @@ public static class Escenas
         suelo.AddComponent<BoxCollider2D>().size = new Vector2(200, 2);
 
         foreach (var tag in new[] { "botnMovIZ", "botnMovDE", "botnJump", "Anteojos", "scopeIZ", "scopeDE", "seleccion",
-                                    "rotarup", "rotardown", "ajustes", "camaraIZ", "camaraDE", "MenuArmas", "MenuPausa" })
+                                    "ajustes", "camaraIZ", "camaraDE", "MenuArmas", "MenuPausa" })
             Con(tag).AddComponent<Image>();
         n.botonGranada = Con("botongranada").AddComponent<Button>();
+        Con("rotarup").AddComponent<Button>();
+        Con("rotardown").AddComponent<Button>();
         Con("Musica").AddComponent<AudioSource>();
         var crono = Con("crono");
         crono.AddComponent<Animator>();
@@ -283,7 +285,7 @@ public static class Escenas
         e.prefEnemigo = g;
         e.cerdoSkin = new List<GameObject>();
         e.arma = Hijo(g, "Arma", -0.6f, 0.2f).gameObject;
-        e.posInstancia = Hijo(e.arma, "Salida", 0, 1f);
+        e.posInstancia = Hijo(e.arma, "Salida", 0, 1.5f);
         e.municion = n.bellota;
         return Inspector.Rellenar(e);
     }

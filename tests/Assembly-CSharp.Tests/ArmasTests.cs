@@ -122,8 +122,6 @@ public class ArmasTests : Escena
             var rm = Combate.Misil<RadioMisil>("RadioMisil");
             (rm.exploefx, rm.autoprefab, rm.bulletSpeed) = (Combate.Explosion(4, 15), rm.gameObject, 10);
             c.radiomisil = rm.gameObject;
-            GameObject.FindWithTag("rotarup").AddComponent<UnityEngine.UI.Button>();
-            GameObject.FindWithTag("rotardown").AddComponent<UnityEngine.UI.Button>();
         });
         var (cerdo, rival) = (n.cerdos[0], n.enemigos[0]);
         Combate.Elegir(n, b => b.SetMisil(), 1);

@@ -27,9 +27,6 @@ public class Tutorial
             var n = t.n = Escenas.Batalla(1, 1, 0);
             n.turnos.Tutorial = true;
             n.turnos.confetis.tag = "confeti";
-            // The camera's height: at 3.4 DisparoPlayer's aiming sums (6.37, 0.058) turn the
-            // bazooka towards a level drag, so the steerable missile flies where it is dragged.
-            GameObject.FindWithTag("Alturacam").transform.position = new Vector3(0, 3.4f, 0);
             t.cerdo = n.cerdos[0];
             t.cerdo.cerdoTutorial = true;
             t.cerdo.fuerzaMisil = 15;
@@ -41,7 +38,6 @@ public class Tutorial
             rm.exploefx = Explosion("ExplosionRadioMisil", 2);
             rm.autoprefab = t.cerdo.radiomisil;
             rm.bulletSpeed = 10;
-            foreach (var tag in new[] { "rotarup", "rotardown" }) GameObject.FindWithTag(tag).AddComponent<Button>();
 
             t.cruz = GameObject.FindWithTag("cross").GetComponent<croosScript>();
             t.cruz.rayo = Explosion("Rayo", 7);
