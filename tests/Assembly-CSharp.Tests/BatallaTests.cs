@@ -1,0 +1,35 @@
+// Jobs C1, C2, C3, C4, C8, C10 and C11 (a campaign battle), each played on a level built by example/Escenas.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BatallaTests : BatallaEscena
+{
+    [Fact]
+    public void C1_los_cerdos_llegan_con_rango_especialidad_nombre_y_piel_guardados()
+    {
+        Guardado(s =>
+        {
+            s.player1 = 2; s.player1Esp = 3; s.player2 = 1; s.player2Esp = 2;
+            s.name1 = "Ana"; s.name4 = "Beto"; s.skin1 = 3; s.skin2 = 5;
+        });
+        var n = Nivel(extra: n => { n.turnos.cronoTime = 6; n.enemigos[0].dormido = true; });
+        Engine.Frame();
+        var (a, b) = (n.cerdos[0], n.cerdos[1]);
+        Assert.Equal((25f, 22f), (a.vida, b.vida));
+        Assert.True(a.rango1.activeSelf && a.rango2.activeSelf && !a.rango3.activeSelf);
+        Assert.True(b.rango1.activeSelf && !b.rango2.activeSelf);
+        Assert.True(a.cascoMed.activeSelf && !a.cascoArt.activeSelf && b.mochila.activeSelf && !b.cascoMed.activeSelf);
+        Assert.Equal(("Ana", "Beto"), (a.name.text, b.name.text));
+        Assert.Equal(("skin3", "skin5"), (a.paraSkin.sharedMaterial.name, b.paraSkin.sharedMaterial.name));
+        Assert.True(a.turno && a.scriptcerdo.Turno && !b.turno);
+
+        // The weapons shown are the pig's on turn: pig 2's, once the clock ends pig 1's turn and the AI pig sleeps through its own.
+        Engine.Run(6 + 2.6f + 1.5f + 2.6f + 0.2f);
+        Assert.True(b.turno && !a.turno);
+        var m = n.municion;
+        Assert.True(m.botngranada.activeSelf && m.botnprecision.activeSelf && m.botnpintura.activeSelf);
+        Assert.False(m.botnmissil.activeSelf || m.botnnapalm.activeSelf || m.botnveneno.activeSelf || m.botnrayo.activeSelf || m.botnmultiple.activeSelf);
+        Assert.Equal(("2", "1", "1"), (m.grenadeamount.text, m.precisionamount.text, m.paintamount.text));
+    }
+}
