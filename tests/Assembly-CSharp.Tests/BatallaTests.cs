@@ -32,4 +32,51 @@ public class BatallaTests : BatallaEscena
         Assert.False(m.botnmissil.activeSelf || m.botnnapalm.activeSelf || m.botnveneno.activeSelf || m.botnrayo.activeSelf || m.botnmultiple.activeSelf);
         Assert.Equal(("2", "1", "1"), (m.grenadeamount.text, m.precisionamount.text, m.paintamount.text));
     }
+
+    [Fact]
+    public void C2_el_cerdo_en_turno_camina_mientras_se_pulsa_gira_salta_y_guarda_el_arma()
+    {
+        var n = Nivel();
+        var mov = GameObject.FindWithTag("Movimientos").GetComponent<MovimientoPlayer>();
+        var (a, b) = (n.cerdos[0], n.cerdos[1]);
+        Engine.Run(4);
+        Assert.True(a.OnGround);
+        float x0 = a.transform.position.x, xb = b.transform.position.x;
+
+        mov.pulsarIZ();
+        Engine.Run(1);
+        mov.NopulsarIZ();
+        Engine.Run(0.5f);
+        Assert.InRange(a.transform.position.x, x0 - 5.7f, x0 - 5.3f);
+        Assert.Equal(180f, a.transform.eulerAngles.y, 1);
+        Assert.Equal(xb, b.transform.position.x);
+
+        mov.pulsarDE();
+        Engine.Run(0.5f);
+        Assert.True(a.scriptcerdo.Caminar);
+        mov.NopulsarDE();
+        Assert.False(a.scriptcerdo.Caminar);
+        Assert.InRange(a.transform.position.x, x0 - 3f, x0 - 2.6f);
+        Assert.Equal(0f, a.transform.eulerAngles.y, 1);
+
+        n.botones.OpenArmas();
+        n.botones.SetPiedra();
+        Assert.True(a.armaEnMano);
+        float x1 = a.transform.position.x;
+        mov.pulsarIZ();
+        Engine.Run(0.5f);
+        Assert.False(a.armaEnMano);
+        Assert.False(a.scriptcerdo.BellotaSeleccion);
+        Assert.Equal(x1, a.transform.position.x);
+        Assert.Equal(180f, a.transform.eulerAngles.y, 1);
+        Engine.Run(1);
+        Assert.True(a.transform.position.x < x1 - 1);
+        x1 = a.transform.position.x;
+        mov.NopulsarIZ();
+        Engine.Run(0.5f);
+        float y0 = a.transform.position.y;
+        mov.Salto();
+        Engine.Run(0.7f);
+        Assert.True(a.transform.position.y > y0 + 0.5f && a.transform.position.x < x1 - 1);
+    }
 }
