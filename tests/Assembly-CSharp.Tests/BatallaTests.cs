@@ -79,4 +79,48 @@ public class BatallaTests : BatallaEscena
         Engine.Run(0.7f);
         Assert.True(a.transform.position.y > y0 + 0.5f && a.transform.position.x < x1 - 1);
     }
+
+    static bool[] Armas(DisparoPlayer c) => new[] { c.Piedra, c.Granada, c.Misil, c.RadioMisil, c.Pintura, c.Napal, c.Sanacion,
+        c.Sedante, c.GranadaFuerte, c.Veneno, c.Precision, c.Rayo, c.Multiple };
+
+    [Fact]
+    public void C3_cada_boton_del_menu_pone_su_arma_en_mano_y_las_bazokas_tras_un_segundo()
+    {
+        var n = Nivel();
+        Engine.Frame();
+        var (b, c, sc) = (n.botones, n.cerdos[0], n.cerdos[0].scriptcerdo);
+        var manuales = new (System.Action set, int arma, GameObject modelo)[]
+        {
+            (b.SetPiedra, 0, sc.Bellota), (b.SetGranada, 1, sc.Granada), (b.SetPintura, 4, sc.Control), (b.SetNapal, 5, sc.Granada),
+            (b.SetCuracion, 6, sc.GranadaCurativa), (b.SetSedante, 7, sc.Sedante), (b.SetGranadaFuerte, 8, sc.Granada),
+            (b.SetVeneno, 9, sc.Veneno), (b.SetPrecision, 10, sc.GranadaPrecision), (b.SetRayo, 11, sc.Control),
+        };
+        var modelos = new[] { sc.Bellota, sc.Granada, sc.GranadaCurativa, sc.GranadaPrecision, sc.Sedante, sc.Veneno, sc.Control };
+        foreach (var (set, arma, modelo) in manuales)
+        {
+            b.OpenArmas();
+            Assert.True(b.menuArmas.activeSelf && !b.AnteojosBoton.activeSelf && !c.armaEnMano);
+            set();
+            Assert.True(!b.menuArmas.activeSelf && b.AnteojosBoton.activeSelf && c.armaEnMano);
+            Assert.Equal(arma, System.Array.IndexOf(Armas(c), true));
+            Assert.Single(Armas(c), true);
+            Engine.Run(1.1f);
+            Assert.Same(modelo, Assert.Single(modelos, m => m.activeSelf));
+        }
+        foreach (var (set, arma) in new (System.Action, int)[] { (b.SetMisil, 2), (b.SetRadioMisil, 3), (b.SetMultiple, 12) })
+        {
+            b.OpenArmas();
+            Engine.Run(0.2f);
+            Assert.False(c.arma.activeSelf);
+            set();
+            Assert.Equal(arma, System.Array.IndexOf(Armas(c), true));
+            Engine.Run(0.9f);
+            Assert.False(c.armaEnMano);
+            Engine.Run(0.2f);
+            Assert.True(c.armaEnMano && c.arma.activeSelf && sc.BazokaSeleccion);
+        }
+        b.OpenArmas();
+        b.CloseArmas();
+        Assert.True(!b.menuArmas.activeSelf && b.AnteojosBoton.activeSelf && !c.armaEnMano);
+    }
 }
