@@ -35,6 +35,7 @@ public abstract class BatallaEscena : Escena
         var punto = Engine.Prefab("Punto");
         punto.AddComponent<SpriteRenderer>();
         punto.AddComponent<puntosColid>();
+        punto.tag = "Punto";
         var dots = new GameObject("Dots").AddComponent<Dots>();
         dots.TrajectoryPointPrefeb = punto;
         return dots;

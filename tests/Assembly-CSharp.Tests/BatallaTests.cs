@@ -123,4 +123,43 @@ public class BatallaTests : BatallaEscena
         b.CloseArmas();
         Assert.True(!b.menuArmas.activeSelf && b.AnteojosBoton.activeSelf && !c.armaEnMano);
     }
+
+    [Fact]
+    public void C4_pulsar_junto_al_arma_arrastrar_y_soltar_la_lanza_con_la_fuerza_del_arrastre()
+    {
+        var n = Nivel(extra: _ => ConDots());
+        Engine.Run(4);
+        var a = n.cerdos[0];
+        n.botones.OpenArmas();
+        n.botones.SetGranada();
+        Engine.Frame();
+
+        Arrastrar(a, new Vector2(300, 300));
+        Engine.Frame();
+        float fuerza = 300 * Mathf.Sqrt(2) / (Screen.width / 2f);
+        var indicador = n.turnos.Indicador.GetComponent<IndicadorPoer>();
+        Assert.True(indicador.gameObject.activeSelf);
+        Assert.Equal(fuerza, indicador.Marcador.fillAmount, 4);
+        var v = new Vector2(1, 1).normalized * fuerza * a.fuerza;
+        var puntos = GameObject.FindGameObjectsWithTag("Punto");
+        Assert.Equal(102, puntos.Length);
+        Assert.All(puntos, p => Assert.True(p.GetComponent<Renderer>().enabled));
+        var salida = a.posInstancia.position;
+        Assert.Equal(salida.x + v.x * 1f, puntos[9].transform.position.x, 3);
+        Assert.Equal(salida.y + v.y * 1f - 9.81f / 2, puntos[9].transform.position.y, 3);
+
+        Assert.True(n.turnos.timeCount > 0);
+        Soltar();
+        float reloj = n.turnos.timeCount;
+        Engine.Run(0.5f);
+        Assert.Equal(2, a.grenadeamount);
+        Assert.False(indicador.gameObject.activeSelf);
+        var granada = GameObject.FindGameObjectWithTag("Bala");
+        Assert.Equal("Granada(Clone)", granada.name);
+        Assert.Equal(v.x, granada.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.True(granada.transform.position.x > salida.x + 1);
+        Engine.Run(1);
+        Assert.Equal(reloj, n.turnos.timeCount);
+        Assert.Equal(0, GameObject.FindWithTag("crono").GetComponent<Animator>().GetInteger("estado"));
+    }
 }
