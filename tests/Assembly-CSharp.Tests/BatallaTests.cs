@@ -162,4 +162,42 @@ public class BatallaTests : BatallaEscena
         Assert.Equal(reloj, n.turnos.timeCount);
         Assert.Equal(0, GameObject.FindWithTag("crono").GetComponent<Animator>().GetInteger("estado"));
     }
+
+    [Fact]
+    public void C8_el_reloj_y_el_tiro_que_sale_del_mapa_pasan_el_turno_al_otro_lado()
+    {
+        var n = Nivel(extra: n => { n.bellota.AddComponent<ParaBalas>(); n.enemigos[0].dormido = true; });
+        var t = n.turnos;
+        var (a, b, rival) = (n.cerdos[0], n.cerdos[1], n.enemigos[0]);
+        var cam = Camera.main.GetComponent<CamaraSeguimiento>();
+        Engine.Run(19.9f);
+        Assert.True(a.scriptcerdo.Turno && !b.scriptcerdo.Turno);
+        Assert.False(t.source.isPlaying);
+        Engine.Run(0.2f);
+        Assert.True(t.source.isPlaying);
+        Engine.Run(5);
+        Assert.True(t.corrutinaOn && !t.btDE.activeSelf && a.turno);
+        Engine.Run(2.6f);
+        Assert.True(!t.corrutinaOn && !t.turnPl && !a.turno && !b.turno && rival.dormido);
+        Engine.Run(1.5f);
+        Assert.True(!rival.dormido && t.corrutinaOn);
+        Assert.Same(rival.transform, cam.target);
+        Engine.Run(2.6f + 3);
+        Assert.True(t.turnPl && b.turno && b.scriptcerdo.Turno && !a.turno && !a.scriptcerdo.Turno && !rival.turno);
+        Assert.InRange(cam.transform.position.x - b.transform.position.x, -0.11f, 0.11f);
+
+        n.botones.OpenArmas();
+        n.botones.SetPiedra();
+        Engine.Frame();
+        Arrastrar(b, new Vector2(-700, 350));
+        Soltar();
+        Engine.Run(0.3f);
+        var bellota = GameObject.FindGameObjectWithTag("Bala");
+        Assert.Equal(bellota.transform.position.x, cam.transform.position.x, 3);
+        Engine.Run(0.5f);
+        Assert.Null(GameObject.FindGameObjectWithTag("Bala"));
+        Assert.True(cam.transform.position.x <= cam.xMin && t.corrutinaOn && b.turno);
+        Engine.Run(2.6f);
+        Assert.True(!t.turnPl && rival.turno && !b.turno);
+    }
 }
