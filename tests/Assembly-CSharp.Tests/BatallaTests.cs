@@ -200,4 +200,30 @@ public class BatallaTests : BatallaEscena
         Engine.Run(2.6f);
         Assert.True(!t.turnPl && rival.turno && !b.turno);
     }
+
+    [Fact]
+    public void C10_a_vida_cero_el_cerdo_muere_sube_un_angel_donde_cayo_y_las_listas_se_acortan()
+    {
+        var n = Nivel(rivales: 2, extra: n => n.turnos.Angel.tag = "Angel");
+        var t = n.turnos;
+        Engine.Run(4);
+        foreach (var (cerdo, lista) in new (MonoBehaviour, System.Collections.Generic.List<GameObject>)[] { (n.cerdos[1], t.players), (n.enemigos[0], t.enemigos) })
+        {
+            var donde = cerdo.transform.position;
+            if (cerdo is DisparoPlayer d) d.vida = 0; else ((Enemigo)cerdo).vida = 0;
+            Engine.Frame();
+            Assert.Single(lista);
+            Assert.DoesNotContain(cerdo.gameObject, lista);
+            Engine.Run(1.6f);
+            var angel = Assert.Single(GameObject.FindGameObjectsWithTag("Angel"));
+            Assert.Equal(donde.x, angel.transform.position.x, 3);
+            float y = angel.transform.position.y;
+            Engine.Run(2.5f);
+            Assert.True(cerdo == null);
+            Assert.True(angel.transform.position.y > y + 5);
+            Engine.Run(4);
+            Assert.Empty(GameObject.FindGameObjectsWithTag("Angel"));
+        }
+        Assert.False(t.canvasPrueba.activeSelf);
+    }
 }
