@@ -226,4 +226,40 @@ public class BatallaTests : BatallaEscena
         }
         Assert.False(t.canvasPrueba.activeSelf);
     }
+
+    [Fact]
+    public void C11_el_ultimo_rival_caido_da_la_victoria_y_el_ultimo_cerdo_la_derrota()
+    {
+        // Victory on the newest level saves one medal and the next level; on an older one nothing.
+        foreach (var (guardado, despues, medallas) in new[] { (3, 4, 3), (5, 5, 2) })
+        {
+            Guardado(s => { s.currentlevel = guardado; s.medals = 2; });
+            var n = Nivel(3, extra: n => n.turnos.confetis.tag = "Confeti");
+            Engine.Run(4);
+            n.enemigos[0].vida = 0;
+            Engine.Frame();
+            var final = n.turnos.canvasPrueba;
+            Assert.True(final.activeSelf && final.GetComponent<Animator>().GetBool("victoria"));
+            Assert.True(n.cerdos.All(c => c.scriptcerdo.Baile));
+            var musica = GameObject.FindWithTag("Musica").GetComponent<AudioSource>();
+            Assert.True(musica.clip == n.turnos.victoria && musica.isPlaying && !musica.loop);
+            Engine.Run(2);
+            Assert.Equal(4, GameObject.FindGameObjectsWithTag("Confeti").Length);
+            Engine.Reset();
+            SAveManager save = null;
+            Engine.Build(() => save = Con<SAveManager>("GameController"));
+            Assert.Equal((despues, medallas), (save.currentlevel, save.medals));
+            Engine.Reset();
+        }
+
+        var d = Nivel(1, jugadores: 1);
+        Engine.Run(4);
+        d.cerdos[0].vida = 0;
+        Engine.Frame();
+        var fin = d.turnos.canvasPrueba;
+        Assert.True(fin.activeSelf && fin.GetComponent<Animator>().GetBool("derrota") && !fin.GetComponent<Animator>().GetBool("victoria"));
+        Assert.True(d.enemigos[0].CerdoAnim.GetBool("Baile"));
+        Assert.Same(d.turnos.derrota, GameObject.FindWithTag("Musica").GetComponent<AudioSource>().clip);
+        Assert.Equal((5, 2), (d.save.currentlevel, d.save.medals));
+    }
 }
