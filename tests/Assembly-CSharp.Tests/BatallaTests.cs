@@ -24,7 +24,8 @@ public class BatallaTests : BatallaEscena
         Assert.Equal(("skin3", "skin5"), (a.paraSkin.sharedMaterial.name, b.paraSkin.sharedMaterial.name));
         Assert.True(a.turno && a.scriptcerdo.Turno && !b.turno);
 
-        // The weapons shown are the pig's on turn: pig 2's, once the clock ends pig 1's turn and the AI pig sleeps through its own.
+        // AmmoAdmin shows pig 2's weapons when its turn comes (the clock ends pig 1's, the AI pig sleeps through its own).
+        // Pig 1's first view is drawn by SistemaTurnos.Start before the pigs' Start reads the save (creation order here).
         Engine.Run(6 + 2.6f + 1.5f + 2.6f + 0.2f);
         Assert.True(b.turno && !a.turno);
         var m = n.municion;
