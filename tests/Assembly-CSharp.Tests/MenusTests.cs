@@ -106,4 +106,87 @@ public class MenusTests : Escena
         Pulsar(menu.CerrarJuego);
         Assert.True(Application.QuitRequested);
     }
+    // ---- B3 ----
+
+    static readonly Color Verde = new Color32(111, 199, 112, 255), Azul = new Color32(47, 109, 255, 255);
+
+    [Fact]
+    public void B3_el_mapa_numera_colorea_y_abre_los_niveles_alcanzados()
+    {
+        Partida(s => { s.currentlevel = 3; s.color = 2; s.medals = 5; });
+        MisionControl mision = null; MapaScript mapa = null; Colores colores = null; CamMove cam = null;
+        Text medallas = null; GameObject camara = null, botonDer = null;
+        var acelera = AudioClip.Create("aceleracion", 44100, 1, 44100, false);
+        Engine.Build(() =>
+        {
+            Con<SAveManager>("GameController");
+            camara = new GameObject("Main Camera") { tag = "MainCamera" };
+            camara.AddComponent<Camera>();
+            camara.AddComponent<BoxCollider2D>();
+            camara.AddComponent<Rigidbody2D>().gravityScale = 0;
+            cam = Con<CamMove>();
+            cam.tf = camara.transform; cam.camara = camara;
+            mision = Con<MisionControl>();
+            mision.gameObject.AddComponent<AudioSource>();
+            mision.camara = cam; mision.aceleracion = acelera; mision.canvasLoading = new GameObject("Loading");
+            for (int i = 0; i < 10; i++)
+                new GameObject("Text").AddComponent<Text>().transform.SetParent(Boton("Nivel", mision.transform).transform, false);
+            mapa = Con<MapaScript>();
+            for (int i = 0; i < 5; i++) new GameObject("punto").AddComponent<SpriteRenderer>().transform.SetParent(mapa.transform, false);
+            colores = Con<Colores>();
+            colores.panelColor = new GameObject("panelColor"); colores.mapa = mapa; colores.misioncontrol = mision;
+            medallas = Con<Text>();
+            Con<TextMedals>().medalCount = medallas;
+            var limite = Con<BoxCollider2D>(nombre: "limite derecho");
+            limite.isTrigger = true;
+            limite.transform.position = new Vector3(6, 0, 0);
+            var ls = limite.gameObject.AddComponent<LimitScript>();
+            ls.boton = botonDer = new GameObject("boton derecha"); ls.cammove = cam;
+        });
+        Engine.Frame();
+        var botones = mision.GetComponentsInChildren<Button>();
+        var numeros = Enumerable.Range(1, 10).Select(i => "" + i).ToArray();
+        Assert.Equal(numeros, botones.Select(b => b.name));
+        Assert.Equal(numeros, botones.Select(b => b.GetComponentInChildren<Text>().text));
+        Assert.Equal(new[] { Verde, Verde, Verde, Color.white }, botones.Take(4).Select(b => b.image.color));
+        var puntos = mapa.GetComponentsInChildren<SpriteRenderer>();
+        Assert.Equal(new[] { Verde, Verde, Color.white }, puntos.Take(3).Select(p => p.color));
+        Assert.Equal("5", medallas.text);
+
+        Pulsar(colores.OpenColours);
+        Assert.True(colores.panelColor.activeSelf);
+        Pulsar(colores.Azul);
+        Assert.False(colores.panelColor.activeSelf);
+        Assert.Equal(1, Leida().color);
+        Assert.Equal(new[] { Azul, Azul, Azul, Color.white }, botones.Take(4).Select(b => b.image.color));
+        Assert.Equal(new[] { Azul, Azul, Color.white }, puntos.Take(3).Select(p => p.color));
+
+        // The arrows' pointer-down and pointer-up events, as the scene's EventTriggers send them.
+        Engine.Send(cam, "Derecha");
+        Engine.Run(0.1f);
+        Engine.Send(cam, "Parar");
+        Engine.Run(0.1f);
+        Assert.Equal(2f, camara.transform.position.x, 2);
+        Engine.Send(cam, "Derecha");
+        Engine.Run(1f);
+        Assert.False(cam.Der);
+        Assert.False(botonDer.activeSelf);
+        Assert.InRange(camara.transform.position.x, 4.9f, 5.7f);
+        Engine.Send(cam, "Izquierda");
+        Engine.Run(0.2f);
+        Assert.True(botonDer.activeSelf);
+        Engine.Send(cam, "Parar");
+
+        Engine.Click(botones[3]);
+        Engine.Run(1f);
+        Assert.Equal((-1, false), (SceneManager.GetActiveScene().buildIndex, mision.audio.isPlaying));
+        Engine.Click(botones[2]);
+        Assert.Same(acelera, mision.audio.clip);
+        Assert.True(mision.audio.isPlaying && cam.animamosCamara);
+        Engine.Run(0.6f);
+        Assert.NotEqual(0f, camara.transform.eulerAngles.z);
+        Assert.Equal(-1, SceneManager.GetActiveScene().buildIndex);
+        Engine.Run(0.1f);
+        Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
+    }
 }
