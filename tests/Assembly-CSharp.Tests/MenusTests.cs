@@ -189,4 +189,60 @@ public class MenusTests : Escena
         Engine.Run(0.1f);
         Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
     }
+    // ---- B4 ----
+
+    [Fact]
+    public void B4_el_carrusel_gira_y_la_skin_elegida_se_guarda_para_el_cerdo_en_pantalla()
+    {
+        Partida(s => { s._skinarray[2] = 1; s.name4 = "Lola"; });
+        SkinMov mov = null; SkinSelection[] selecciones = null; Text[] nombres = null;
+        var materiales = Enumerable.Range(0, 4).Select(i => new Material("skin" + i)).ToList();
+        Engine.Build(() =>
+        {
+            Con<SAveManager>("GameController");
+            Con<SkinRepo>("skinRepository").listamateriales = materiales;
+            mov = Con<SkinMov>();
+            mov.positions = Enumerable.Range(0, 4).Select(i => new GameObject("pos" + i) { transform = { position = new Vector3(3 * i, 0, 0) } }.transform).ToList();
+            var cerdos = Enumerable.Range(0, 4).Select(i => new GameObject("cerdo" + (i + 1)) { transform = { position = new Vector3(3 * i, 0, 0) } }).ToArray();
+            foreach (var c in cerdos) c.AddComponent<MeshRenderer>();
+            (mov.cerdo1, mov.cerdo2, mov.cerdo3, mov.cerdo4) = (cerdos[0], cerdos[1], cerdos[2], cerdos[3]);
+            (mov.ligth1, mov.ligth2, mov.ligth3, mov.ligth4) = (new GameObject("luz1"), new GameObject("luz2"), new GameObject("luz3"), new GameObject("luz4"));
+            selecciones = new[] { 0, 2, 3 }.Select(n =>
+            {
+                var b = Boton("skin" + n);
+                var sel = b.gameObject.AddComponent<SkinSelection>();
+                sel.numeroskin = n; sel.scriptSkin = mov;
+                (sel.objCerdo1, sel.objCerdo2, sel.objCerdo3, sel.objCerdo4) = (cerdos[0], cerdos[1], cerdos[2], cerdos[3]);
+                b.onClick.AddListener(sel.CambioSkin);
+                return sel;
+            }).ToArray();
+            nombres = Enumerable.Range(1, 4).Select(n =>
+            {
+                var ns = Con<NamesSkin>();
+                ns.playernum = n;
+                return ns.nametext = ns.gameObject.AddComponent<Text>();
+            }).ToArray();
+        });
+        Engine.Frame();
+        Assert.Equal(new[] { "John", "Lola", "Donald", "Charles" }, nombres.Select(t => t.text));
+        Assert.Equal(new[] { true, true, false }, selecciones.Select(s => s.gameObject.activeSelf));
+
+        GameObject[] Luces() => new[] { mov.ligth1, mov.ligth2, mov.ligth3, mov.ligth4 };
+        void Girar(UnityAction sentido, int enPantalla, int posCerdo1)
+        {
+            Pulsar(sentido);
+            Engine.Run(3f);
+            Assert.Equal(enPantalla, mov.cerdoEnPantalla);
+            Assert.Equal(enPantalla, Array.FindIndex(Luces(), l => l.activeSelf) + 1);
+            Assert.Single(Luces(), l => l.activeSelf);
+            Assert.InRange(Vector3.Distance(mov.cerdo1.transform.position, mov.positions[posCerdo1].position), 0f, 0.11f);
+        }
+        Girar(mov.MoverIZquierda, 2, 3);
+        Engine.Click(selecciones[1].GetComponent<Button>());
+        Assert.Same(materiales[2], mov.cerdo2.GetComponent<Renderer>().sharedMaterial);
+        Assert.Equal(2, Leida().skin2);
+        Girar(mov.MoverDErecha, 1, 0);
+        Girar(mov.MoverDErecha, 4, 1);
+        Girar(mov.MoverIZquierda, 1, 0);
+    }
 }
