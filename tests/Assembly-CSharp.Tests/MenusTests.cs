@@ -245,4 +245,110 @@ public class MenusTests : Escena
         Girar(mov.MoverDErecha, 4, 1);
         Girar(mov.MoverIZquierda, 1, 0);
     }
+    // ---- B5 ----
+
+    /// <summary>A pig of the upgrade menu: its DisparoPlayer is switched off (no battle here), it only dances and wears its marks.</summary>
+    static DisparoPlayer CerdoDeMenu()
+    {
+        var g = new GameObject("cerdo1");
+        g.AddComponent<Rigidbody2D>().gravityScale = 0;
+        g.AddComponent<Animator>();
+        g.AddComponent<AudioSource>();
+        var sc = g.AddComponent<ScriptCerdo>();
+        sc.Paracaidas = Oculto("paracaidas");
+        var dp = g.AddComponent<DisparoPlayer>();
+        dp.enabled = false;
+        dp.CerdoInteractivo = false;
+        dp.prefPlayer = g; dp.scriptcerdo = sc; sc.playersc = dp;
+        (dp.rango1, dp.rango2, dp.rango3, dp.rango4) = (Oculto("rango1"), Oculto("rango2"), Oculto("rango3"), Oculto("rango4"));
+        (dp.cascoArt, dp.mochila, dp.cascoMed, dp.cascoGra) = (Oculto("cascoArt"), Oculto("mochila"), Oculto("cascoMed"), Oculto("cascoGra"));
+        return dp;
+    }
+
+    [Fact]
+    public void B5_especialidad_y_rango_por_medallas_nombre_y_salida()
+    {
+        Partida(s => s.medals = 3);
+        UpgradeControl up = null; DisparoPlayer cerdo = null; Button esp2 = null, confirmar = null, mejorar = null, salir = null, ayuda = null;
+        GameObject botones = null; AyudaUpgrade ayudaUp = null; Eff_Upgrade efecto = null;
+        Engine.Build(() =>
+        {
+            Con<SAveManager>("GameController");
+            Con<Camera>("MainCamera");
+            Con<SkinRepo>("skinRepository");
+            cerdo = CerdoDeMenu();
+            up = Con<UpgradeControl>();
+            up.player1 = cerdo;
+            up.prefabMedalla = Engine.Prefab("medalla");
+            up.prefabMedalla.tag = "medalla";
+            up.prefabMedalla.AddComponent<MedalsUpgrade>();
+            up.prefabConfetis = Engine.Prefab("confetis");
+            up.medalCount = Con<Text>();
+            (up.input1, up.input2, up.input3, up.input4) = (Con<InputField>(), Con<InputField>(), Con<InputField>(), Con<InputField>());
+            (up.name1, up.name2, up.name3, up.name4) = (Con<Text>(), Con<Text>(), Con<Text>(), Con<Text>());
+            up.especialmenu1 = Oculto("especialmenu1");
+            up.confirmation1 = Oculto("confirmation1");
+            for (int i = 1; i <= 4; i++)
+            {
+                var b = Boton("" + i, up.especialmenu1.transform, up.chooseespeciality1);
+                if (i == 2) esp2 = b;
+            }
+            confirmar = Boton("confirmar", up.confirmation1.transform, up.confirm);
+            mejorar = Boton("mejorar1", null, up.upgradepig1);
+            salir = Boton("salir", null, up.exitmenu);
+            botones = new GameObject("botones de mejora") { tag = "botones" };
+            ayudaUp = Con<AyudaUpgrade>();
+            ayudaUp.ayudaPanel = new GameObject("ayuda");
+            ayuda = Boton("ayuda", null, ayudaUp.AbrirPanel);
+            efecto = Con<Eff_Upgrade>();
+            efecto.lista = new System.Collections.Generic.List<GameObject> { new GameObject("brillo") };
+        });
+        Engine.Frame();
+        Assert.Equal(("John", "3"), (up.name1.text, up.medalCount.text));
+        Assert.False(ayudaUp.ayudaPanel.activeSelf || efecto.lista[0].activeSelf);
+        Engine.Click(ayuda);
+        Assert.True(ayudaUp.ayudaPanel.activeSelf);
+        Engine.Run(2f);
+        Assert.True(efecto.lista[0].activeSelf);
+
+        int Medallas() => GameObject.FindGameObjectsWithTag("medalla").Length;
+        Engine.Click(mejorar);
+        Assert.True(up.especialmenu1.activeSelf);
+        Assert.False(up.confirmation1.activeSelf || botones.activeSelf);
+        Engine.Click(esp2);
+        Assert.True(up.confirmation1.activeSelf);
+        Engine.Click(confirmar);
+        Engine.Click(esp2);
+        Assert.False(up.especialmenu1.activeSelf || up.confirmation1.activeSelf);
+        Assert.Equal((2, 2, "2"), (Leida().player1Esp, Leida().medals, up.medalCount.text));
+        Assert.True(cerdo.mochila.activeSelf);
+        Assert.Equal(1, Medallas());
+        Engine.Run(1.5f);
+        Assert.Equal(0, Medallas());
+
+        Engine.Click(mejorar);
+        Assert.True(up.confirmation1.activeSelf);
+        Assert.Equal(0, Leida().player1);
+        Engine.Click(confirmar);
+        Engine.Click(mejorar);
+        Assert.Equal((1, 0), (Leida().player1, Leida().medals));
+        Assert.Equal(new[] { true, false, true }, new[] { cerdo.rango1, cerdo.rango2, cerdo.mochila }.Select(o => o.activeSelf));
+        Engine.Run(0.15f);
+        Assert.Equal(2, Medallas());
+
+        Engine.Click(mejorar);
+        Engine.Click(confirmar);
+        Engine.Click(mejorar);
+        Assert.False(up.confirmation1.activeSelf || cerdo.rango2.activeSelf);
+        Assert.Equal((1, 0), (Leida().player1, Leida().medals));
+
+        up.input1.Type("Pepe Grillo_2024");
+        Assert.Equal("PepeGrillo", up.name1.text);
+        Assert.False(up.input1.gameObject.activeSelf);
+        Assert.Equal("PepeGrillo", Leida().name1);
+
+        Engine.Click(salir);
+        Engine.Frame();
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+    }
 }
