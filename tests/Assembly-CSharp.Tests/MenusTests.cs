@@ -351,4 +351,73 @@ public class MenusTests : Escena
         Engine.Frame();
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
     }
+    // ---- B6 ----
+
+    static BotonVideo VideoBoton()
+    {
+        var recompensa = new GameObject("recompensa activa");
+        var boton = Boton("ver video").gameObject;
+        var bv = Con<BotonVideo>();
+        (bv.botonRecompensa, bv.recompensaActiva) = (boton, recompensa);
+        return bv;
+    }
+
+    [Fact]
+    public void B6_el_video_da_la_recompensa_que_la_escena_siguiente_muestra_y_borra()
+    {
+        InterstitialAd.Created.Clear();
+        GoogleMobileAdsDemoScript ads = null; BotonVideo bv = null; Recompensas rec = null; publicidadadmob pub = null;
+        Engine.SceneLoader = (n, i) =>
+        {
+            Con<saverecompensa>("Respawn");
+            rec = Con<Recompensas>();
+            rec.rewardObj = new GameObject("premio");
+            bv = VideoBoton();
+            pub = Con<publicidadadmob>();
+            pub.debug = pub.gameObject.AddComponent<Text>();
+        };
+        Engine.Build(() =>
+        {
+            Con<saverecompensa>("Respawn");
+            bv = VideoBoton();
+            ads = Con<GoogleMobileAdsDemoScript>();
+            ads.estoyenmapa = true; ads.btVideo = bv;
+            bv.botonRecompensa.GetComponent<Button>().onClick.AddListener(ads.ShowRewardBasedVideo);
+        });
+        Engine.Frame();
+        var video = RewardBasedVideoAd.Instance;
+        Assert.False(video.IsLoaded());
+        Assert.False(bv.recompensaActiva.activeSelf);
+        Engine.Run(1f);
+        Assert.True(video.IsLoaded());
+        Engine.Click(bv.botonRecompensa.GetComponent<Button>());
+        Assert.Equal(1, video.Shown);
+        Assert.True(Con<saverecompensa>().recompensa);
+        Assert.Equal((false, true), (bv.botonRecompensa.activeSelf, bv.recompensaActiva.activeSelf));
+
+        Engine.Run(3f);
+        var primero = Assert.Single(InterstitialAd.Created);
+        Assert.True(primero.IsLoaded());
+        ads.ShowInterstitial();
+        Assert.Equal(1, primero.Shown);
+        Assert.Equal(2, InterstitialAd.Created.Count);
+        Assert.True(InterstitialAd.Created[1].IsLoaded());
+
+        MobileAds.Initialized.Clear();
+        SceneManager.LoadScene(2);
+        Engine.Frame();
+        Engine.Frame();
+        Assert.True(rec.rewardObj.activeSelf);
+        Assert.Equal((false, true), (bv.botonRecompensa.activeSelf, bv.recompensaActiva.activeSelf));
+        Engine.Run(2f);
+        Assert.False(Con<saverecompensa>().recompensa);
+        Engine.Frame();
+        Assert.Equal((true, false), (bv.botonRecompensa.activeSelf, bv.recompensaActiva.activeSelf));
+
+        var anuncio = InterstitialAd.Created.Last();
+        Assert.True(anuncio.IsLoaded() && anuncio.AdUnitId.StartsWith("ca-app-pub-"));
+        Assert.Equal(new[] { "YOUR_ADMOB_APP_ID" }, MobileAds.Initialized);
+        pub.showinterstitial();
+        Assert.Equal(("yacargue", 1), (pub.debug.text, anuncio.Shown));
+    }
 }
