@@ -420,4 +420,63 @@ public class MenusTests : Escena
         pub.showinterstitial();
         Assert.Equal(("yacargue", 1), (pub.debug.text, anuncio.Shown));
     }
+    // ---- B7 ----
+
+    static (AudioSource musica, GameObject objeto) Musicas()
+    {
+        AudioSource musica = null; GameObject objeto = null;
+        Engine.Build(() =>
+        {
+            Con<SAveManager>("GameController");
+            musica = Con<AudioSource>("Musica");
+            musica.Play(); // playOnAwake
+            musica.gameObject.AddComponent<MusicaOnOff>();
+            objeto = Con<MusicaOnOff>().gameObject;
+            objeto.GetComponent<MusicaOnOff>().esGameObject = true;
+        });
+        Engine.Frame();
+        return (musica, objeto);
+    }
+
+    [Fact]
+    public void B7_la_musica_sigue_el_ajuste_guardado_y_los_sonidos_sus_tiempos()
+    {
+        var (musica, objeto) = Musicas();
+        Assert.True(musica.isPlaying && objeto.activeSelf);
+        Engine.Reset();
+        Partida(s => s.musicaactiva = false);
+        (musica, objeto) = Musicas();
+        Assert.False(musica.isPlaying || objeto.activeSelf);
+
+        SonidoDeFondo fondo = null; marchmusic marcha = null;
+        var viento = AudioClip.Create("viento", 44100, 1, 44100, false);
+        Engine.Build(() =>
+        {
+            fondo = Con<AudioSource>().gameObject.AddComponent<SonidoDeFondo>();
+            fondo.clip = viento;
+            marcha = Con<marchmusic>();
+            (marcha.crash, marcha.crash2, marcha.crash3, marcha.crash4) = (Con<AudioSource>(), Con<AudioSource>(), Con<AudioSource>(), Con<AudioSource>());
+        });
+        int[] Golpes() => new[] { marcha.crash, marcha.crash2, marcha.crash3, marcha.crash4 }.Select(a => a.PlayCount).ToArray();
+        Engine.Run(3.1f);
+        Assert.Equal(new[] { 0, 0, 0, 0 }, Golpes());
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { 1, 0, 0, 0 }, Golpes());
+        Engine.Run(1.0f);
+        Assert.Equal(new[] { 1, 0, 1, 1 }, Golpes());
+        Engine.Run(6.9f);
+        Assert.Equal(new[] { 2, 0, 1, 2 }, Golpes());
+
+        Assert.Same(viento, fondo.source.clip);
+        Assert.Equal(0, fondo.source.PlayCount);
+        Engine.Run(14.8f - Time.time);
+        Assert.Equal(0, fondo.source.PlayCount);
+        while (fondo.source.PlayCount == 0) Engine.Frame();
+        float primera = Time.time;
+        Assert.InRange(primera, 15f, 30.1f);
+        Engine.Run(primera - 0.1f);
+        Assert.Equal(1, fondo.source.PlayCount);
+        Engine.Run(0.2f);
+        Assert.Equal(2, fondo.source.PlayCount);
+    }
 }
