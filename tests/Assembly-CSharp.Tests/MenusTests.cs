@@ -265,36 +265,44 @@ public class MenusTests : Escena
         return dp;
     }
 
+    UpgradeControl up; DisparoPlayer cerdo; Button esp2, confirmar, mejorar;
+
+    /// <summary>The upgrade menu's parts that pig 1's upgrades use.</summary>
+    void MenuMejoras()
+    {
+        Con<SAveManager>("GameController");
+        Con<Camera>("MainCamera");
+        Con<SkinRepo>("skinRepository");
+        cerdo = CerdoDeMenu();
+        up = Con<UpgradeControl>();
+        up.player1 = cerdo;
+        up.prefabMedalla = Engine.Prefab("medalla");
+        up.prefabMedalla.tag = "medalla";
+        up.prefabMedalla.AddComponent<MedalsUpgrade>();
+        up.prefabConfetis = Engine.Prefab("confetis");
+        up.medalCount = Con<Text>();
+        (up.input1, up.input2, up.input3, up.input4) = (Con<InputField>(), Con<InputField>(), Con<InputField>(), Con<InputField>());
+        (up.name1, up.name2, up.name3, up.name4) = (Con<Text>(), Con<Text>(), Con<Text>(), Con<Text>());
+        up.especialmenu1 = Oculto("especialmenu1");
+        up.confirmation1 = Oculto("confirmation1");
+        for (int i = 1; i <= 4; i++)
+        {
+            var b = Boton("" + i, up.especialmenu1.transform, up.chooseespeciality1);
+            if (i == 2) esp2 = b;
+        }
+        confirmar = Boton("confirmar", up.confirmation1.transform, up.confirm);
+        mejorar = Boton("mejorar1", null, up.upgradepig1);
+    }
+
     [Fact]
     public void B5_especialidad_y_rango_por_medallas_nombre_y_salida()
     {
         Partida(s => s.medals = 3);
-        UpgradeControl up = null; DisparoPlayer cerdo = null; Button esp2 = null, confirmar = null, mejorar = null, salir = null, ayuda = null;
+        Button salir = null, ayuda = null;
         GameObject botones = null; AyudaUpgrade ayudaUp = null; Eff_Upgrade efecto = null;
         Engine.Build(() =>
         {
-            Con<SAveManager>("GameController");
-            Con<Camera>("MainCamera");
-            Con<SkinRepo>("skinRepository");
-            cerdo = CerdoDeMenu();
-            up = Con<UpgradeControl>();
-            up.player1 = cerdo;
-            up.prefabMedalla = Engine.Prefab("medalla");
-            up.prefabMedalla.tag = "medalla";
-            up.prefabMedalla.AddComponent<MedalsUpgrade>();
-            up.prefabConfetis = Engine.Prefab("confetis");
-            up.medalCount = Con<Text>();
-            (up.input1, up.input2, up.input3, up.input4) = (Con<InputField>(), Con<InputField>(), Con<InputField>(), Con<InputField>());
-            (up.name1, up.name2, up.name3, up.name4) = (Con<Text>(), Con<Text>(), Con<Text>(), Con<Text>());
-            up.especialmenu1 = Oculto("especialmenu1");
-            up.confirmation1 = Oculto("confirmation1");
-            for (int i = 1; i <= 4; i++)
-            {
-                var b = Boton("" + i, up.especialmenu1.transform, up.chooseespeciality1);
-                if (i == 2) esp2 = b;
-            }
-            confirmar = Boton("confirmar", up.confirmation1.transform, up.confirm);
-            mejorar = Boton("mejorar1", null, up.upgradepig1);
+            MenuMejoras();
             salir = Boton("salir", null, up.exitmenu);
             botones = new GameObject("botones de mejora") { tag = "botones" };
             ayudaUp = Con<AyudaUpgrade>();
@@ -351,6 +359,36 @@ public class MenusTests : Escena
         Engine.Frame();
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
     }
+    [Fact]
+    public void B5_cada_rango_cuesta_una_medalla_mas_hasta_el_cuarto()
+    {
+        Partida(s => { s.medals = 13; s.player1Esp = 3; });
+        Engine.Build(MenuMejoras);
+        Engine.Frame();
+        Assert.True(cerdo.cascoMed.activeSelf);
+        foreach (var (rango, quedan) in new[] { (1, 11), (2, 8), (3, 4), (3, 4) })
+        {
+            Engine.Click(mejorar);
+            Engine.Click(confirmar);
+            Engine.Click(mejorar);
+            Assert.Equal((rango, quedan), (Leida().player1, Leida().medals));
+        }
+        Assert.Equal(new[] { true, true, true, false }, new[] { cerdo.rango1, cerdo.rango2, cerdo.rango3, cerdo.rango4 }.Select(o => o.activeSelf));
+        Partida(s => { s.medals = 10; s.player1 = 3; s.player1Esp = 3; });
+        Engine.Build(MenuMejoras);
+        Engine.Frame();
+        Engine.Click(mejorar);
+        Engine.Click(confirmar);
+        Engine.Click(mejorar);
+        Assert.Equal((4, 5), (Leida().player1, Leida().medals));
+        Assert.True(cerdo.rango4.activeSelf);
+        Engine.Click(mejorar);
+        Engine.Click(confirmar);
+        Engine.Click(mejorar);
+        Assert.False(up.confirmation1.activeSelf || up.especialmenu1.activeSelf);
+        Assert.Equal((4, 5), (Leida().player1, Leida().medals));
+    }
+
     // ---- B6 ----
 
     static BotonVideo VideoBoton()
