@@ -173,6 +173,20 @@ public static class Escenas
         skins.listamateriales = new List<Material>();
         for (int i = 0; i < 16; i++) skins.listamateriales.Add(new Material("skin" + i));
 
+        // The pigs come before the turn manager, so that their Start reads the save before its Start gives the first turn.
+        n.bellota = Municion("Bellota");
+        var db = n.bellota.AddComponent<DestroyBalls>();
+        db.esBellota = true;
+        db.particulas = Engine.Prefab("Particulas");
+        n.granada = Municion("Granada");
+        var pr = n.granada.AddComponent<Proyectil>();
+        pr.chispas = Engine.Prefab("Chispas");
+        pr.metralla = Engine.Prefab("Explosion");
+        pr.metralla.AddComponent<RadiusDamage>().expRadius = 4;
+
+        for (int i = 0; i < jugadores; i++) n.cerdos.Add(CerdoJugador(n, i + 1, -8 + 3 * i));
+        for (int i = 0; i < rivales; i++) n.enemigos.Add(CerdoRival(n, 8 + 3 * i));
+
         var gt = Con("turnos", "SistemaTurnos");
         gt.AddComponent<AudioSource>();
         n.turnos = gt.AddComponent<SistemaTurnos>();
@@ -193,18 +207,6 @@ public static class Escenas
         var cruz = Con("cross", "Cruz", 0, 8);
         Inspector.Rellenar(cruz.AddComponent<croosScript>());
 
-        n.bellota = Municion("Bellota");
-        var db = n.bellota.AddComponent<DestroyBalls>();
-        db.esBellota = true;
-        db.particulas = Engine.Prefab("Particulas");
-        n.granada = Municion("Granada");
-        var pr = n.granada.AddComponent<Proyectil>();
-        pr.chispas = Engine.Prefab("Chispas");
-        pr.metralla = Engine.Prefab("Explosion");
-        pr.metralla.AddComponent<RadiusDamage>().expRadius = 4;
-
-        for (int i = 0; i < jugadores; i++) n.cerdos.Add(CerdoJugador(n, i + 1, -8 + 3 * i));
-        for (int i = 0; i < rivales; i++) n.enemigos.Add(CerdoRival(n, 8 + 3 * i));
         return n;
     }
 

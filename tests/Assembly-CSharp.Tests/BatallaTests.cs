@@ -13,7 +13,7 @@ public class BatallaTests : BatallaEscena
             s.player1 = 2; s.player1Esp = 3; s.player2 = 1; s.player2Esp = 2;
             s.name1 = "Ana"; s.name4 = "Beto"; s.skin1 = 3; s.skin2 = 5;
         });
-        var n = Nivel(extra: n => { n.turnos.cronoTime = 6; n.enemigos[0].dormido = true; });
+        var n = Nivel();
         Engine.Frame();
         var (a, b) = (n.cerdos[0], n.cerdos[1]);
         Assert.Equal((25f, 22f), (a.vida, b.vida));
@@ -24,14 +24,11 @@ public class BatallaTests : BatallaEscena
         Assert.Equal(("skin3", "skin5"), (a.paraSkin.sharedMaterial.name, b.paraSkin.sharedMaterial.name));
         Assert.True(a.turno && a.scriptcerdo.Turno && !b.turno);
 
-        // AmmoAdmin shows pig 2's weapons when its turn comes (the clock ends pig 1's, the AI pig sleeps through its own).
-        // Pig 1's first view is drawn by SistemaTurnos.Start before the pigs' Start reads the save (creation order here).
-        Engine.Run(6 + 2.6f + 1.5f + 2.6f + 0.2f);
-        Assert.True(b.turno && !a.turno);
+        // AmmoAdmin shows pig 1's weapons (rank 2, medic) with their counts.
         var m = n.municion;
-        Assert.True(m.botngranada.activeSelf && m.botnprecision.activeSelf && m.botnpintura.activeSelf);
-        Assert.False(m.botnmissil.activeSelf || m.botnnapalm.activeSelf || m.botnveneno.activeSelf || m.botnrayo.activeSelf || m.botnmultiple.activeSelf);
-        Assert.Equal(("2", "1", "1"), (m.grenadeamount.text, m.precisionamount.text, m.paintamount.text));
+        Assert.True(m.botngranada.activeSelf && m.botnveneno.activeSelf && m.botnsedante.activeSelf && m.botncuracion.activeSelf);
+        Assert.False(m.botnmissil.activeSelf || m.botnnapalm.activeSelf || m.botnprecision.activeSelf || m.botnrayo.activeSelf || m.botnmultiple.activeSelf);
+        Assert.Equal(("1", "2"), (m.grenadeamount.text, m.curacionamount.text));
     }
 
     [Fact]
