@@ -268,7 +268,9 @@ public static class Escenas
         dp.posInstancia = Hijo(dp.arma, "Salida", 0.5f, 0.5f);
         dp.piedra = n.bellota;
         dp.granada = n.granada;
-        return Inspector.Rellenar(dp);
+        Inspector.Rellenar(dp);
+        foreach (var casco in new[] { dp.cascoArt, dp.mochila, dp.cascoMed, dp.cascoGra }) casco.SetActive(false);
+        return dp;
     }
 
     /// <summary>An AI pig: Enemigo on the body, EventosEnemigos on its animated model.</summary>

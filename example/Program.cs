@@ -103,20 +103,37 @@ public static class Program
         if (granada) nivel.botones.SetGranada(); else nivel.botones.SetPiedra();
         Engine.Frame();
         var objetivo = nivel.enemigos.Where(e => e != null && e.vivo).OrderBy(e => Mathf.Abs(e.transform.position.x - cerdo.transform.position.x)).First();
-        var d = objetivo.transform.position - cerdo.posInstancia.position;
-        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y - 1));
-        float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
-        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
-        Input.mousePosition = inicio;
-        Input.SetMouseButton(true);
-        Engine.Frame();
-        Input.mousePosition = inicio + new Vector3(pixeles, pixeles, 0);
-        Engine.Frame();
-        Input.SetMouseButton(false);
-        Engine.Frame();
+        Arrastrar(cerdo, Pixeles(cerdo, objetivo.transform.position - cerdo.posInstancia.position + Vector3.up));
+        Soltar();
         if (!granada) return;
         Engine.Run(2.5f);
         Console.WriteLine("The grenade button detonates it");
         Engine.Click(nivel.botonGranada);
+    }
+
+    /// <summary>The drag, in pixels up and along, that throws at 45 degrees from the muzzle to a point d away.</summary>
+    public static Vector3 Pixeles(DisparoPlayer cerdo, Vector3 d)
+    {
+        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (Mathf.Abs(d.x) - d.y));
+        float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
+        return new Vector3(Math.Sign(d.x) * pixeles, pixeles, 0);
+    }
+
+    /// <summary>Presses on the pig's weapon and drags by the given pixels, still held.</summary>
+    public static void Arrastrar(DisparoPlayer cerdo, Vector3 arrastre)
+    {
+        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
+        Input.mousePosition = inicio;
+        Input.SetMouseButton(true);
+        Engine.Frame();
+        Input.mousePosition = inicio + arrastre;
+        Engine.Frame();
+    }
+
+    /// <summary>Lets the mouse go: the pig throws.</summary>
+    public static void Soltar()
+    {
+        Input.SetMouseButton(false);
+        Engine.Frame();
     }
 }

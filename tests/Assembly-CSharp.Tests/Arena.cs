@@ -100,20 +100,8 @@ public class Arena
         Vector3 p = cerdo.transform.position, o = cerdo.posInstancia.position;
         float sentido = objetivo.x < p.x ? -1 : 1;
         var d = objetivo - new Vector3(p.x + sentido * Mathf.Abs(o.x - p.x), o.y, 0);
-        d.x = Mathf.Abs(d.x);
-        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y - 1));
-        float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
-        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
-        Input.mousePosition = inicio;
-        Input.SetMouseButton(true);
-        Engine.Frame();
-        Input.mousePosition = inicio + new Vector3(sentido * pixeles, pixeles, 0);
-        Engine.Frame();
+        Program.Arrastrar(cerdo, Program.Pixeles(cerdo, d + Vector3.up));
     }
 
-    public void Soltar()
-    {
-        Input.SetMouseButton(false);
-        Engine.Frame();
-    }
+    public void Soltar() => Program.Soltar();
 }

@@ -132,7 +132,7 @@ public class BatallaTests : BatallaEscena
         n.botones.SetGranada();
         Engine.Frame();
 
-        Arrastrar(a, new Vector2(300, 300));
+        Program.Arrastrar(a, new Vector2(300, 300));
         Engine.Frame();
         float fuerza = 300 * Mathf.Sqrt(2) / (Screen.width / 2f);
         var indicador = n.turnos.Indicador.GetComponent<IndicadorPoer>();
@@ -147,7 +147,7 @@ public class BatallaTests : BatallaEscena
         Assert.Equal(salida.y + v.y * 1f - 9.81f / 2, puntos[9].transform.position.y, 3);
 
         Assert.True(n.turnos.timeCount > 0);
-        Soltar();
+        Program.Soltar();
         float reloj = n.turnos.timeCount;
         Engine.Run(0.5f);
         Assert.Equal(2, a.grenadeamount);
@@ -187,8 +187,8 @@ public class BatallaTests : BatallaEscena
         n.botones.OpenArmas();
         n.botones.SetPiedra();
         Engine.Frame();
-        Arrastrar(b, new Vector2(-700, 350));
-        Soltar();
+        Program.Arrastrar(b, new Vector2(-700, 350));
+        Program.Soltar();
         Engine.Run(0.3f);
         var bellota = GameObject.FindGameObjectWithTag("Bala");
         Assert.Equal(bellota.transform.position.x, cam.transform.position.x, 3);

@@ -18,10 +18,7 @@ public static class Combate
     public static void Lanzar(Escenas.Nivel n, DisparoPlayer cerdo, Vector3 objetivo, Action<Botones> elegir, float espera = 0)
     {
         Elegir(n, elegir, espera);
-        var d = objetivo - cerdo.posInstancia.position;
-        float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y));
-        float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
-        Arrastrar(cerdo, new Vector3(pixeles, pixeles, 0));
+        Arrastrar(cerdo, Program.Pixeles(cerdo, objetivo - cerdo.posInstancia.position));
     }
 
     /// <summary>Opens the weapons menu and chooses one; a bazooka comes to hand after the wait.</summary>
@@ -36,14 +33,8 @@ public static class Combate
     /// <summary>Press on the pig's weapon, drag by the given pixels, release.</summary>
     public static void Arrastrar(DisparoPlayer cerdo, Vector3 arrastre)
     {
-        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
-        Input.mousePosition = inicio;
-        Input.SetMouseButton(true);
-        Engine.Frame();
-        Input.mousePosition = inicio + arrastre;
-        Engine.Frame();
-        Input.SetMouseButton(false);
-        Engine.Frame();
+        Program.Arrastrar(cerdo, arrastre);
+        Program.Soltar();
     }
 
     /// <summary>Runs frames until the condition holds (false if it never does within the seconds).</summary>

@@ -113,21 +113,8 @@ public class Tutorial
     /// </summary>
     public void Lanzar(bool aMano)
     {
-        var d = new Vector3(XDiana, 1, 0) - cerdo.posInstancia.position;
-        Vector3 arrastre = new Vector3(300, 0, 0);
-        if (aMano)
-        {
-            float velocidad = Mathf.Sqrt(-Physics2D.gravity.y * d.x * d.x / (d.x - d.y));
-            float pixeles = velocidad / cerdo.fuerza * Screen.width / 2f / Mathf.Sqrt(2);
-            arrastre = new Vector3(pixeles, pixeles, 0);
-        }
-        var inicio = Camera.main.WorldToScreenPoint(cerdo.arma.transform.position);
-        Input.mousePosition = inicio;
-        Input.SetMouseButton(true);
-        Engine.Frame();
-        Input.mousePosition = inicio + arrastre;
-        Engine.Frame();
-        Input.SetMouseButton(false);
-        Engine.Frame();
+        var arrastre = aMano ? Program.Pixeles(cerdo, new Vector3(XDiana, 1, 0) - cerdo.posInstancia.position) : new Vector3(300, 0, 0);
+        Program.Arrastrar(cerdo, arrastre);
+        Program.Soltar();
     }
 }
