@@ -87,7 +87,7 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>() where T : class
+        internal T[] GetComponents<T>() where T : class
         {
             var l = new List<T>();
             foreach (var c in componentes) if (c is T t && !c.destruido) l.Add(t);
@@ -211,8 +211,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => invocaciones.Add(new Invocacion(methodName, Time.time + time, -1));
         public void InvokeRepeating(string methodName, float time, float repeatRate)
             => invocaciones.Add(new Invocacion(methodName, Time.time + time, repeatRate));
-        public void CancelInvoke() => invocaciones.Clear();
-        public void CancelInvoke(string methodName) => invocaciones.RemoveAll(i => i.metodo == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -221,7 +219,6 @@ namespace UnityEngine
             Engine.Avanzar(this, c);
             return c;
         }
-        public void StopAllCoroutines() => corrutinas.Clear();
     }
 
     public class ScriptableObject : Object { }

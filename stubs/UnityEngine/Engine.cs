@@ -63,7 +63,6 @@ namespace UnityEngine
         {
             cuadro++;
             Time.deltaTime = dt * Time.timeScale;
-            Time.unscaledDeltaTime = dt;
             Time.time += Time.deltaTime;
             Input.NuevoCuadro();
             var vivos = new List<GameObject>(escena);

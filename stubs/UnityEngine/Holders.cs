@@ -20,10 +20,7 @@ namespace UnityEngine
         public bool GetBool(string name) => parametros.TryGetValue(name, out var v) && v is bool b && b;
         public void SetInteger(string name, int value) => parametros[name] = value;
         public int GetInteger(string name) => parametros.TryGetValue(name, out var v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => parametros[name] = value;
-        public float GetFloat(string name) => parametros.TryGetValue(name, out var v) && v is float f ? f : 0;
         public void SetLayerWeight(int layerIndex, float weight) => capas[layerIndex] = weight;
-        public float GetLayerWeight(int layerIndex) => capas.TryGetValue(layerIndex, out var w) ? w : 0;
     }
 
     public class AudioClip : Object
@@ -73,7 +70,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
         public float aspect => (float)Screen.width / Screen.height;
 
         public static Camera main
@@ -118,13 +114,12 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1f;
-        internal static void Reiniciar() { deltaTime = unscaledDeltaTime = time = 0; timeScale = 1; }
+        internal static void Reiniciar() { deltaTime = time = 0; timeScale = 1; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public static class Input
     {
@@ -155,7 +150,7 @@ namespace UnityEngine
         public static bool GetButtonDown(string buttonName) => buttonName == "Fire1" && bajo;
     }
 
-    public enum RuntimePlatform { WindowsEditor = 7, LinuxPlayer = 13, Android = 11, IPhonePlayer = 8 }
+    public enum RuntimePlatform { Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -171,7 +166,7 @@ namespace UnityEngine
                 return ruta;
             }
         }
-        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         /// <summary>Host side: the URLs opened, in order.</summary>
         public static readonly List<string> OpenedUrls = new List<string>();
         /// <summary>Host side: set when the game asked to quit; the host ends its loop.</summary>

@@ -22,7 +22,6 @@ namespace UnityEngine
             velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.deltaTime;
         }
         public void Sleep() { dormido = true; velocity = Vector2.zero; }
-        public bool IsSleeping() => dormido;
     }
 
     public class Collider2D : Behaviour
@@ -78,17 +77,12 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
-        public Transform transform => gameObject.transform;
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
         public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
         public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
@@ -171,7 +165,7 @@ namespace UnityEngine
         static void Enviar(Collider2D propio, Collider2D otro, bool trigger, string fase)
         {
             if (propio.destruido || propio.go.destruido) return;
-            object arg = trigger ? otro : (object)new Collision2D { gameObject = otro.go, collider = otro, otherCollider = propio };
+            object arg = trigger ? otro : (object)new Collision2D { gameObject = otro.go, collider = otro };
             string nombre = trigger ? "OnTrigger" + fase + "2D" : "OnCollision" + fase + "2D";
             foreach (var c in propio.go.componentes.ToArray())
                 if (c is MonoBehaviour mb && mb.despierto && !mb.destruido) Engine.Mensaje(mb, nombre, arg);
@@ -235,7 +229,7 @@ namespace UnityEngine
                 if (t.HasValue && t.Value <= distance && t.Value < mejorT)
                 {
                     mejorT = t.Value;
-                    mejor = new RaycastHit2D { collider = c, point = origin + dir * t.Value, distance = t.Value };
+                    mejor = new RaycastHit2D { collider = c, point = origin + dir * t.Value };
                 }
             }
             return mejor;

@@ -13,8 +13,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get => padre; set => SetParent(value, true); }
-        public int childCount => hijos.Count;
-        public Transform GetChild(int index) => hijos[index];
 
         /// <summary>Host side as well: puts this transform under a parent, keeping its world place when asked.</summary>
         public void SetParent(Transform nuevo, bool worldPositionStays = true)
@@ -59,7 +57,6 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.LookRotation(Vector3.forward, Vector3.Cross(Vector3.forward, value)); }
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;

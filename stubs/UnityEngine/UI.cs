@@ -14,7 +14,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction> oyentes = new List<UnityAction>();
         public void AddListener(UnityAction call) => oyentes.Add(call);
-        public void RemoveAllListeners() => oyentes.Clear();
         public void Invoke() { foreach (var o in oyentes.ToArray()) if (Vivo(o)) o(); }
         /// <summary>As in Unity, a listener whose object has been destroyed is not called.</summary>
         internal static bool Vivo(System.Delegate d) => !(d.Target is UnityEngine.Object t) || t;
@@ -25,7 +24,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction<T0>> oyentes = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => oyentes.Add(call);
-        public void RemoveAllListeners() => oyentes.Clear();
         public void Invoke(T0 arg0) { foreach (var o in oyentes.ToArray()) if (UnityEvent.Vivo(o)) o(arg0); }
         internal UnityEvent<T0> Copia() { var c = (UnityEvent<T0>)MemberwiseClone(); c.oyentes = new List<UnityAction<T0>>(oyentes); return c; }
     }
@@ -73,7 +71,6 @@ namespace UnityEngine.UI
     public class Selectable : Behaviour
     {
         public Image image;
-        public bool interactable = true;
     }
 
     public class Button : Selectable
