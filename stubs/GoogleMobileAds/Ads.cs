@@ -42,7 +42,7 @@ namespace GoogleMobileAds.Api
         public string AdUnitId { get; }
         /// <summary>How many times this ad was shown.</summary>
         public int Shown { get; private set; }
-        public bool Destroyed { get; private set; }
+        private bool destruido;
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -60,7 +60,7 @@ namespace GoogleMobileAds.Api
             cargado = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
-        public bool IsLoaded() => cargado && !Destroyed;
+        public bool IsLoaded() => cargado && !destruido;
         public void Show()
         {
             if (!IsLoaded()) return;
@@ -69,7 +69,7 @@ namespace GoogleMobileAds.Api
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
-        public void Destroy() { Destroyed = true; cargado = false; }
+        public void Destroy() { destruido = true; cargado = false; }
     }
 
     public class RewardBasedVideoAd

@@ -19,19 +19,15 @@ namespace UnityEngine
 
         /// <summary>Exceptions thrown by the game's messages, Invokes and coroutines.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
-        /// <summary>What Debug.Log and print wrote.</summary>
-        public static readonly List<string> Console = new List<string>();
         /// <summary>Builds the named scene's objects (runs inside Build); the build index comes with it.</summary>
         public static Action<string, int> SceneLoader;
         /// <summary>The build settings: scene names by build index.</summary>
         public static string[] SceneNames = new string[0];
-        /// <summary>Echo the console to the terminal.</summary>
-        public static bool Echo;
 
         /// <summary>Clears the scene, time, input and every record, for a new run.</summary>
         public static void Reset()
         {
-            escena.Clear(); porDestruir.Clear(); pendientes.Clear(); Errors.Clear(); Console.Clear();
+            escena.Clear(); porDestruir.Clear(); pendientes.Clear(); Errors.Clear();
             construyendo = false; cuadro = 0;
             Time.Reiniciar(); Input.Reiniciar(); Physics2D.Reiniciar();
             Application.Reiniciar(); SceneManagement.SceneManager.Reiniciar();

@@ -47,7 +47,6 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, Vector2> desplazamientos = new Dictionary<string, Vector2>();
-        public Color color = Color.white;
         public Material(string name = "Material") { this.name = name; }
         public void SetTextureOffset(string name, Vector2 value) => desplazamientos[name] = value;
         public Vector2 GetTextureOffset(string name) => desplazamientos.TryGetValue(name, out var v) ? v : Vector2.zero;
@@ -178,12 +177,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            var s = message?.ToString() ?? "Null";
-            Engine.Console.Add(s);
-            if (Engine.Echo) System.Console.WriteLine(s);
-        }
+        public static void Log(object message) => System.Console.WriteLine(message?.ToString() ?? "Null");
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 }

@@ -130,15 +130,11 @@ namespace UnityEngine.SceneManagement
             name = sceneBuildIndex >= 0 && sceneBuildIndex < Engine.SceneNames.Length ? Engine.SceneNames[sceneBuildIndex] : "#" + sceneBuildIndex
         };
 
-        /// <summary>Host side: makes the named scene the active one without loading it (the host builds it itself).</summary>
-        public static void SetActive(string name, int buildIndex) => activa = new Scene { name = name, buildIndex = buildIndex };
-
         internal static void CargarPendiente()
         {
             if (pendiente == null) return;
             activa = pendiente.Value;
             pendiente = null;
-            Debug.Log("LoadScene " + activa.name + " (" + activa.buildIndex + ")");
             Engine.CargarEscena(activa.name, activa.buildIndex);
         }
         internal static void Reiniciar() { activa = new Scene { name = "", buildIndex = -1 }; pendiente = null; }
