@@ -232,7 +232,7 @@ public class BatallaTests : BatallaEscena
         foreach (var (guardado, despues, medallas) in new[] { (3, 4, 3), (5, 5, 2) })
         {
             Guardado(s => { s.currentlevel = guardado; s.medals = 2; });
-            var n = Nivel(3, extra: n => n.turnos.confetis.tag = "Confeti");
+            var n = Nivel(numero: 3, extra: n => n.turnos.confetis.tag = "Confeti");
             Engine.Run(4);
             n.enemigos[0].vida = 0;
             Engine.Frame();
@@ -250,7 +250,7 @@ public class BatallaTests : BatallaEscena
             Engine.Reset();
         }
 
-        var d = Nivel(1, jugadores: 1);
+        var d = Nivel(jugadores: 1);
         Engine.Run(4);
         d.cerdos[0].vida = 0;
         Engine.Frame();

@@ -8,8 +8,7 @@ public static class Combate
     /// <summary>Builds level 1 (extra sets prefabs and fields before the scene wakes) and lets the pigs land.</summary>
     public static Escenas.Nivel Nivel(Action<Escenas.Nivel> extra = null, int jugadores = 1, int rivales = 1)
     {
-        Escenas.Nivel n = null;
-        Engine.Build(() => { n = Escenas.Batalla(1, jugadores, rivales); extra?.Invoke(n); });
+        var n = Escena.Nivel(extra, jugadores, rivales);
         Engine.Run(4f);
         return n;
     }

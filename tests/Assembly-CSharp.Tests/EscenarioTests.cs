@@ -10,14 +10,6 @@ using Xunit;
 
 public class EscenarioTests : Escena
 {
-    /// <summary>A level built as a scene file would hold it; extra objects are added before it wakes.</summary>
-    static Escenas.Nivel Nivel(System.Action<Escenas.Nivel> mas = null, int jugadores = 2, int rivales = 1)
-    {
-        Escenas.Nivel n = null;
-        Engine.Build(() => { n = Escenas.Batalla(1, jugadores, rivales); mas?.Invoke(n); });
-        return n;
-    }
-
     /// <summary>A prefab with a tag of its own, so the test can count its copies.</summary>
     static GameObject Efecto(string tag)
     {
@@ -55,8 +47,7 @@ public class EscenarioTests : Escena
 
     static void Hasta(System.Func<bool> condicion, float segundos = 40)
     {
-        for (float t = 0; t < segundos && !condicion(); t += 1f / 30f) Engine.Frame();
-        Assert.True(condicion());
+        Assert.True(Combate.Hasta(condicion, segundos));
     }
 
     // ---------------- C6 scenery ----------------
@@ -382,11 +373,7 @@ public class EscenarioTests : Escena
     [Fact]
     public void C12_los_regalos_salen_en_el_nivel_mas_nuevo_y_los_sustitutos_en_uno_ya_pasado()
     {
-        SAveManager save = null;
-        Engine.Build(() => save = Con<SAveManager>("GameController"));
-        save.currentlevel = 3;
-        save.Guardar();
-        Engine.Reset();
+        Guardado(s => s.currentlevel = 3);
 
         var listas = new Dictionary<int, (GameObject regalo, GameObject sustituto)>();
         Nivel(n =>

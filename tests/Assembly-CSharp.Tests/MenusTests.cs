@@ -10,16 +10,6 @@ using Xunit;
 
 public class MenusTests : Escena
 {
-    /// <summary>A save file written before the scene starts, as an earlier session would leave it.</summary>
-    static void Partida(Action<SAveManager> ajustar)
-    {
-        SAveManager s = null;
-        Engine.Build(() => s = Con<SAveManager>("GameController"));
-        ajustar(s);
-        s.Guardar();
-        Engine.Reset();
-    }
-
     /// <summary>What the save file holds now: a new SAveManager loads it in its Awake.</summary>
     static SAveManager Leida() => Con<SAveManager>();
 
@@ -113,7 +103,7 @@ public class MenusTests : Escena
     [Fact]
     public void B3_el_mapa_numera_colorea_y_abre_los_niveles_alcanzados()
     {
-        Partida(s => { s.currentlevel = 3; s.color = 2; s.medals = 5; });
+        Guardado(s => { s.currentlevel = 3; s.color = 2; s.medals = 5; });
         MisionControl mision = null; MapaScript mapa = null; Colores colores = null; CamMove cam = null;
         Text medallas = null; GameObject camara = null, botonDer = null;
         var acelera = AudioClip.Create("aceleracion", 44100, 1, 44100, false);
@@ -194,7 +184,7 @@ public class MenusTests : Escena
     [Fact]
     public void B4_el_carrusel_gira_y_la_skin_elegida_se_guarda_para_el_cerdo_en_pantalla()
     {
-        Partida(s => { s._skinarray[2] = 1; s.name4 = "Lola"; });
+        Guardado(s => { s._skinarray[2] = 1; s.name4 = "Lola"; });
         SkinMov mov = null; SkinSelection[] selecciones = null; Text[] nombres = null;
         var materiales = Enumerable.Range(0, 4).Select(i => new Material("skin" + i)).ToList();
         Engine.Build(() =>
@@ -297,7 +287,7 @@ public class MenusTests : Escena
     [Fact]
     public void B5_especialidad_y_rango_por_medallas_nombre_y_salida()
     {
-        Partida(s => s.medals = 3);
+        Guardado(s => s.medals = 3);
         Button salir = null, ayuda = null;
         GameObject botones = null; AyudaUpgrade ayudaUp = null; Eff_Upgrade efecto = null;
         Engine.Build(() =>
@@ -362,7 +352,7 @@ public class MenusTests : Escena
     [Fact]
     public void B5_cada_rango_cuesta_una_medalla_mas_hasta_el_cuarto()
     {
-        Partida(s => { s.medals = 13; s.player1Esp = 3; });
+        Guardado(s => { s.medals = 13; s.player1Esp = 3; });
         Engine.Build(MenuMejoras);
         Engine.Frame();
         Assert.True(cerdo.cascoMed.activeSelf);
@@ -374,7 +364,7 @@ public class MenusTests : Escena
             Assert.Equal((rango, quedan), (Leida().player1, Leida().medals));
         }
         Assert.Equal(new[] { true, true, true, false }, new[] { cerdo.rango1, cerdo.rango2, cerdo.rango3, cerdo.rango4 }.Select(o => o.activeSelf));
-        Partida(s => { s.medals = 10; s.player1 = 3; s.player1Esp = 3; });
+        Guardado(s => { s.medals = 10; s.player1 = 3; s.player1Esp = 3; });
         Engine.Build(MenuMejoras);
         Engine.Frame();
         Engine.Click(mejorar);
@@ -482,7 +472,7 @@ public class MenusTests : Escena
         var (musica, objeto) = Musicas();
         Assert.True(musica.isPlaying && objeto.activeSelf);
         Engine.Reset();
-        Partida(s => s.musicaactiva = false);
+        Guardado(s => s.musicaactiva = false);
         (musica, objeto) = Musicas();
         Assert.False(musica.isPlaying || objeto.activeSelf);
 
