@@ -8,6 +8,8 @@ public class DardoVeneno : MonoBehaviour
     private void Awake()
     {
         scriptTurn = GameObject.FindGameObjectWithTag("turnos").GetComponent<SistemaTurnos>();
+
+        Invoke("End", 6f);
     }
     private void OnCollisionEnter2D(Collision2D coll)
     {
@@ -35,5 +37,11 @@ public class DardoVeneno : MonoBehaviour
                 Destroy(gameObject);
             }
         }
+    }
+
+    public void End()
+    {
+        scriptTurn.FuncionCorrutina();
+        Destroy(gameObject);
     }
 }

@@ -5,7 +5,7 @@ using Xunit;
 public class ArmasTests : Escena
 {
     [Fact]
-    public void C5_el_dardo_envenena_y_el_rival_pierde_vida_en_su_siguiente_disparo()
+    public void C5_el_dardo_envenena_y_el_rival_pierde_vida_en_su_siguiente_disparo_y_el_que_falla_pasa_el_turno()
     {
         var n = Combate.Nivel(x =>
         {
@@ -22,6 +22,12 @@ public class ArmasTests : Escena
 
         Combate.DisparaRival(rival);
         Assert.Equal(15f, rival.vida);
+
+        // A dart that lands on the ground short of the rival passes the turn 6 s after the throw.
+        Assert.True(Combate.Hasta(() => cerdo.turno && !n.turnos.corrutinaOn, 25));
+        Combate.Lanzar(n, cerdo, Vector3.zero, b => b.SetVeneno());
+        Assert.False(Combate.Hasta(() => n.turnos.corrutinaOn, 5.5f));
+        Assert.True(Combate.Hasta(() => rival.turno, 4));
     }
 
     [Fact]
