@@ -391,27 +391,31 @@ public class MenusTests : Escena
     }
 
     [Fact]
-    public void B6_el_video_da_la_recompensa_que_la_escena_siguiente_muestra_y_borra()
+    public void B6_el_video_da_la_recompensa_que_la_escena_siguiente_muestra_y_borra_y_otro_en_el_mapa_paga_a_ese_mapa()
     {
         InterstitialAd.Created.Clear();
         GoogleMobileAdsDemoScript ads = null; BotonVideo bv = null; Recompensas rec = null; publicidadadmob pub = null;
+        saverecompensa guarda = null;
+        void Mapa()
+        {
+            guarda = Con<saverecompensa>("Respawn");
+            bv = VideoBoton();
+            ads = Con<GoogleMobileAdsDemoScript>();
+            ads.estoyenmapa = true; ads.btVideo = bv;
+            bv.botonRecompensa.GetComponent<Button>().onClick.AddListener(ads.ShowRewardBasedVideo);
+        }
         Engine.SceneLoader = (n, i) =>
         {
+            if (i == 1) { Mapa(); return; }
             Con<saverecompensa>("Respawn");
             rec = Con<Recompensas>();
             rec.rewardObj = new GameObject("premio");
             bv = VideoBoton();
             pub = Con<publicidadadmob>();
             pub.debug = pub.gameObject.AddComponent<Text>();
+            Con<GoogleMobileAdsDemoScript>(); // a level's, without a video button
         };
-        Engine.Build(() =>
-        {
-            Con<saverecompensa>("Respawn");
-            bv = VideoBoton();
-            ads = Con<GoogleMobileAdsDemoScript>();
-            ads.estoyenmapa = true; ads.btVideo = bv;
-            bv.botonRecompensa.GetComponent<Button>().onClick.AddListener(ads.ShowRewardBasedVideo);
-        });
+        Engine.Build(Mapa);
         Engine.Frame();
         var video = RewardBasedVideoAd.Instance;
         Assert.False(video.IsLoaded());
@@ -444,9 +448,19 @@ public class MenusTests : Escena
 
         var anuncio = InterstitialAd.Created.Last();
         Assert.True(anuncio.IsLoaded() && anuncio.AdUnitId.StartsWith("ca-app-pub-"));
-        Assert.Equal(new[] { "YOUR_ADMOB_APP_ID" }, MobileAds.Initialized);
+        Assert.Equal(new[] { "YOUR_ADMOB_APP_ID", "YOUR_ADMOB_APP_ID" }, MobileAds.Initialized);
         pub.showinterstitial();
         Assert.Equal(("yacargue", 1), (pub.debug.text, anuncio.Shown));
+
+        // Back on the map, a second video pays that map: the scenes gone no longer hear the video.
+        SceneManager.LoadScene(1);
+        Engine.Frame();
+        Engine.Run(1.1f);
+        Engine.Click(bv.botonRecompensa.GetComponent<Button>());
+        Assert.Equal(2, video.Shown);
+        Assert.True(guarda.recompensa);
+        Assert.False(bv.botonRecompensa.activeSelf);
+        Assert.Empty(Engine.Errors);
     }
     // ---- B7 ----
 
