@@ -205,7 +205,10 @@ public class SistemaTurnos : MonoBehaviour
             {
                 if (unavez)
                 {
-                    players[turnoPlayer].GetComponent<DisparoPlayer>().scriptcerdo.PierdeTurnoGuardaArma();
+                    if (turnPl)
+                    {
+                        players[turnoPlayer].GetComponent<DisparoPlayer>().scriptcerdo.PierdeTurnoGuardaArma();
+                    }
                     if (Multijugador && !turnPl)
                     {
                         enemigos[turnoEnemy].GetComponent<DisparoPlayer>().scriptcerdo.PierdeTurnoGuardaArma();

@@ -65,12 +65,7 @@ public class MultijugadorTests : Escena
     [Fact]
     public void D2_los_equipos_se_turnan_con_reloj_se_hieren_recogen_cajas_y_gana_el_ultimo_en_pie()
     {
-        var a = Arena.Construir();
-        Engine.Frame();
-        a.Pulsar("RestarTeam1", 2);
-        a.Pulsar("RestarTeam2", 3);
-        a.Pulsar("CerrarMenu");
-        Engine.Run(3f);
+        var a = Equipos(2, 3);
         DisparoPlayer a0 = a.equipo1[0], a1 = a.equipo1[1], b0 = a.equipo2[0];
 
         // Team 1's pig aims: the dots start at its weapon; the acorn costs team 2's pig life.
@@ -123,12 +118,7 @@ public class MultijugadorTests : Escena
     [Fact]
     public void D2_la_granada_hiere_a_los_cerdos_del_equipo_2_menos_con_la_distancia()
     {
-        var a = Arena.Construir();
-        Engine.Frame();
-        a.Pulsar("RestarTeam1", 3);
-        a.Pulsar("RestarTeam2", 2);
-        a.Pulsar("CerrarMenu");
-        Engine.Run(3f);
+        var a = Equipos(3, 2);
         DisparoPlayer b0 = a.equipo2[0], b1 = a.equipo2[1];
         a.Apuntar(a.equipo1[0], b0.transform.position, granada: true);
         a.Soltar();
@@ -143,6 +133,41 @@ public class MultijugadorTests : Escena
             Assert.True(d < 4);
             Assert.Equal(15f * (1 - d / 4), 20 - b.vida, 3);
         }
+    }
+
+    [Fact]
+    public void D2_si_el_ultimo_cerdo_del_equipo_1_muere_en_su_turno_el_reloj_del_equipo_2_pasa_el_turno()
+    {
+        var a = Equipos(2, 3);
+        DisparoPlayer a0 = a.equipo1[0], a1 = a.equipo1[1], b0 = a.equipo2[0];
+        Disparar(a, a0, a1);
+        Disparar(a, b0, a1);
+        Assert.Equal(10f, a1.vida);
+
+        // Team 1's last pig blows itself up: its grenade goes off at the weapon's mouth, 1.3 from its middle.
+        Assert.Same(a1, a.EnTurno());
+        a.Apuntar(a1, b0.transform.position, granada: true);
+        a.Soltar();
+        Assert.True(Combate.Hasta(() => GameObject.FindGameObjectWithTag("Bala") != null, 1));
+        Engine.Click(a.nivel.botonGranada);
+        Engine.Run(6f);
+        Assert.False(a1 != null && a1.vivo);
+        Assert.Same(b0, a.EnTurno());
+        Engine.Run(30f);
+        Assert.Same(a0, a.EnTurno());
+        Assert.Empty(Engine.Errors);
+    }
+
+    /// <summary>The arena after its setup menu: each team made smaller by the clicks, then the first turn.</summary>
+    static Arena Equipos(int menos1, int menos2)
+    {
+        var a = Arena.Construir();
+        Engine.Frame();
+        a.Pulsar("RestarTeam1", menos1);
+        a.Pulsar("RestarTeam2", menos2);
+        a.Pulsar("CerrarMenu");
+        Engine.Run(3f);
+        return a;
     }
 
     static void Disparar(Arena a, DisparoPlayer cerdo, DisparoPlayer objetivo, System.Action alApuntar = null, float segundos = 6f)
