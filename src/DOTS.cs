@@ -88,6 +88,12 @@ public class Dots : MonoBehaviour
                 {
                     Rayos();
                 }
+                else
+                {
+                    target1 = 0;
+                    target2 = 0;
+                    target3 = 0;
+                }
 
                 ObjetivoDetectado();
             }
@@ -261,7 +267,7 @@ public class Dots : MonoBehaviour
             Vector3 pos = new Vector3(pStartPosition.x + dx, pStartPosition.y + dy, -4.88f);
             trajectoryPoints[i].transform.position = pos;
             trajectoryPoints[i].GetComponent<Renderer>().enabled = true;
-            trajectoryPoints[i].transform.eulerAngles = new Vector3(0, 0, Mathf.Atan2(pVelocity.y - (Physics.gravity.magnitude) * fTime, pVelocity.x) * Mathf.Rad2Deg);
+            trajectoryPoints[i].transform.eulerAngles = new Vector3(0, 0, Mathf.Atan2(pVelocity.y - (Physics2D.gravity.magnitude) * fTime, pVelocity.x) * Mathf.Rad2Deg);
             fTime += resolution;
         }
     }
@@ -307,6 +313,7 @@ public class Dots : MonoBehaviour
     public void desactivarmejora()
     {
         mejoraactivada = false;
+        OnOff = true;
 
         for (int i = 0; i < numOfTrajectoryPoints; i++)
         {

@@ -54,7 +54,7 @@ public class RadiusDamage : MonoBehaviour
                             float dist = (transform.position - rb.transform.position).magnitude;
 
 
-                            float fromHPercent = 1 - (dist / expRadius);
+                            float fromHPercent = Mathf.Clamp01(1 - (dist / expRadius));
                             enemigoScript.vida -= damage * fromHPercent;
                             enemigoScript.CerdoAnim.SetBool("damage", true);
                         }
@@ -82,7 +82,7 @@ public class RadiusDamage : MonoBehaviour
                         DisparoPlayer entrenadorScript = rb.GetComponent<DisparoPlayer>();
                         float dist = (transform.position - rb.transform.position).magnitude;
 
-                        float fromHPercent = 1 - (dist / expRadius);
+                        float fromHPercent = Mathf.Clamp01(1 - (dist / expRadius));
 
                         entrenadorScript.vida -= damage * fromHPercent;
                         entrenadorScript.scriptcerdo.GetComponent<Animator>().SetBool("Daño", true);
@@ -95,7 +95,7 @@ public class RadiusDamage : MonoBehaviour
                     DisparoPlayer entrenadorScript = rb.GetComponent<DisparoPlayer>();
                     float dist = (transform.position - rb.transform.position).magnitude;
 
-                    float fromHPercent = 1 - (dist / expRadius);
+                    float fromHPercent = Mathf.Clamp01(1 - (dist / expRadius));
 
                     entrenadorScript.vida -= damage * fromHPercent;
                     entrenadorScript.scriptcerdo.GetComponent<Animator>().SetBool("Daño", true);

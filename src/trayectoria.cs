@@ -38,7 +38,7 @@ public class trayectoria : MonoBehaviour
         // about 10.19 units.
         float maxDistance = (velocity * velocity * Mathf.Sin(2* radianAngle)) / gra;
 
-        for(int i = 0; i < resolution; i++) {
+        for(int i = 0; i <= resolution; i++) {
             // The value t is the fraction of the range, so dot i sits at x = t·maxDistance.
             float t = (float)i / (float)resolution;
             dots[i].transform.position = CalculateArcPoint(t, maxDistance);

@@ -275,7 +275,6 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
     }
 }
