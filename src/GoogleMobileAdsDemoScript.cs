@@ -132,7 +132,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     public void ShowInterstitial()
     {
         
-       if (this.interstitial.IsLoaded())
+       if (this.interstitial != null && this.interstitial.IsLoaded())
         {
             this.interstitial.Show();
         }

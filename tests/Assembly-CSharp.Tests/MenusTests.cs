@@ -460,6 +460,8 @@ public class MenusTests : Escena
         Assert.Equal(2, video.Shown);
         Assert.True(guarda.recompensa);
         Assert.False(bv.botonRecompensa.activeSelf);
+        ads.ShowInterstitial(); // within 4 s of Start, before the first request: it starts one
+        Assert.True(InterstitialAd.Created.Last().IsLoaded() && InterstitialAd.Created.Last().AdUnitId.StartsWith("YOUR_"));
         Assert.Empty(Engine.Errors);
     }
     // ---- B7 ----
