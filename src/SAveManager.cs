@@ -131,13 +131,19 @@ public class SAveManager : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new BinderGuardado(typeof(objetoguardado), typeof(nombresguardado), typeof(skinlist));
             FileStream file = File.Open(rutaarchivo, FileMode.Open);
-            objetoguardado _object = (objetoguardado)bf.Deserialize(file);
-            objt = _object;
-            nombresguardado _nombresguardado = (nombresguardado)bf.Deserialize(file);
-            names = _nombresguardado;
-            skinlist _by = (skinlist)bf.Deserialize(file);
-            _skinlist = _by;
-            file.Close();
+            try
+            {
+                objetoguardado _object = (objetoguardado)bf.Deserialize(file);
+                objt = _object;
+                nombresguardado _nombresguardado = (nombresguardado)bf.Deserialize(file);
+                names = _nombresguardado;
+                skinlist _by = (skinlist)bf.Deserialize(file);
+                _skinlist = _by;
+            }
+            finally
+            {
+                file.Close();
+            }
         }
         else
         {

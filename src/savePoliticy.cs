@@ -43,9 +43,15 @@ public class savePoliticy : MonoBehaviour
             // load.
             bf.Binder = new BinderGuardado(typeof(objetoguardadoPPV));
             FileStream file = File.Open(rutaarchivo, FileMode.Open);
-            objetoguardadoPPV _object = (objetoguardadoPPV)bf.Deserialize(file);
-            objtPPV = _object;
-            file.Close();
+            try
+            {
+                objetoguardadoPPV _object = (objetoguardadoPPV)bf.Deserialize(file);
+                objtPPV = _object;
+            }
+            finally
+            {
+                file.Close();
+            }
         }
         else
         {

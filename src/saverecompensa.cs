@@ -39,8 +39,14 @@ public class saverecompensa : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new BinderGuardado(typeof(objetoguardadoRecompensa));
             FileStream file = File.Open(rutaarchivo, FileMode.Open);
-            objtRecompensa = (objetoguardadoRecompensa)bf.Deserialize(file);
-            file.Close();
+            try
+            {
+                objtRecompensa = (objetoguardadoRecompensa)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
         }
     }
 }
