@@ -56,7 +56,8 @@ public class BolaPintura : MonoBehaviour {
         }
         else
         {
-            scriptTurn.BotonTurno();
+            scriptTurn.FuncionCorrutina();
+            Destroy(gameObject);
         }
 
         //Codigo que hace que el circulo tarde medio segundo en activarse

@@ -33,7 +33,8 @@ public class DestroyBalls : MonoBehaviour
         }
         else
         {
-            scriptTurn.BotonTurno();
+            scriptTurn.FuncionCorrutina();
+            Destroy(gameObject);
         }
 
         if (OnGround >= numChoques)

@@ -116,6 +116,41 @@ public class ArmasTests : Escena
     }
 
     [Fact]
+    public void C5_el_disparo_multiple_que_falla_y_la_bola_de_pintura_que_cae_pasan_el_turno_una_vez_al_agotar_su_tiempo()
+    {
+        int Cambios(Escenas.Nivel n, float segundos)
+        {
+            var (cambios, pl) = (0, n.turnos.turnPl);
+            Combate.Hasta(() => { if (pl != n.turnos.turnPl) (cambios, pl) = (cambios + 1, !pl); return false; }, segundos);
+            return cambios;
+        }
+        // A ball past its time limit ends the turn once and goes: the turn flips once, to the rival.
+        // Six shots at the ground in front of the pig lie there until their 15 s run out.
+        var n = Combate.Nivel(x =>
+        {
+            x.cerdos[0].multiple = Escenas.Municion("BalaMultiple");
+            x.cerdos[0].multiple.AddComponent<DestroyBalls>();
+            x.cerdos[0].posInstancia.localPosition = new Vector3(0.5f, 0.5f, 1);
+        });
+        Combate.Lanzar(n, n.cerdos[0], n.cerdos[0].transform.position + new Vector3(4, 0, 0), b => b.SetMultiple(), 1);
+        Assert.Equal(1, Cambios(n, 20));
+        Assert.True(n.enemigos[0].turno);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Bala"));
+
+        // A paint ball (not tagged Bala, which BotonTurno would take away) falls off the level's end.
+        Engine.Reset();
+        n = Combate.Nivel();
+        var bola = Engine.Prefab("BolaPintura");
+        bola.AddComponent<Rigidbody2D>();
+        bola.AddComponent<CircleCollider2D>();
+        bola.AddComponent<BolaPintura>();
+        foreach (var b in new[] { n.turnos.botonGranada, n.turnos.botonUp, n.turnos.botonDown }) b.SetActive(true); // it finds them by tag
+        bola = Object.Instantiate(bola, new Vector3(110, 5, 0), Quaternion.identity);
+        Assert.Equal(1, Cambios(n, 12));
+        Assert.True(n.enemigos[0].turno && bola == null);
+    }
+
+    [Fact]
     public void C5_el_misil_y_el_misil_teledirigido_con_sus_botones()
     {
         var n = Combate.Nivel(x =>
