@@ -53,7 +53,7 @@ public class CampoMinas : MonoBehaviour
 
                 Vector2 noImportancia = new Vector2(force.x * 0, force.y);
                 col.gameObject.GetComponent<Rigidbody2D>().AddForce(noImportancia * fuerza, ForceMode2D.Impulse);
-                caso = Random.Range(1, 6);
+                Start();
             }
         }
 
@@ -68,7 +68,7 @@ public class CampoMinas : MonoBehaviour
 
                     Vector2 noImportancia = new Vector2(force.x * 0, force.y);
                     col.gameObject.GetComponent<Rigidbody2D>().AddForce(noImportancia * fuerza, ForceMode2D.Impulse);
-                    caso = Random.Range(1, 6);
+                    Start();
                 }
             }
             else
@@ -80,7 +80,7 @@ public class CampoMinas : MonoBehaviour
 
                     Vector2 noImportancia = new Vector2(force.x * 0, force.y);
                     col.gameObject.GetComponent<Rigidbody2D>().AddForce(noImportancia * fuerza, ForceMode2D.Impulse);
-                    caso = Random.Range(1, 6);
+                    Start();
                 }
 
             }
