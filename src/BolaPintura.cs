@@ -56,7 +56,7 @@ public class BolaPintura : MonoBehaviour {
         }
         else
         {
-            scriptTurn.FuncionCorrutina();
+            scriptTurn.BotonTurno();
             Destroy(gameObject);
         }
 

@@ -20,4 +20,9 @@ public class Proyectil : MonoBehaviour {
         botonObj.SetActive(false);
         Destroy(gameObject);
     }
+
+    void OnDestroy()
+    {
+        boton.onClick.RemoveListener(Explotar);
+    }
 }

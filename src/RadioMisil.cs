@@ -84,6 +84,11 @@ public class RadioMisil : MonoBehaviour
         botonObj2.SetActive(false);
         Destroy(gameObject);
     }
+    private void OnDestroy()
+    {
+        boton1.onClick.RemoveListener(RotateUp);
+        boton2.onClick.RemoveListener(RotateDown);
+    }
     /// <summary>
     /// Each press turns the missile by angle degrees, 10 by default, about its local X axis; once
     /// explot is set, presses do nothing.

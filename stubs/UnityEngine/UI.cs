@@ -14,6 +14,7 @@ namespace UnityEngine.Events
     {
         List<UnityAction> oyentes = new List<UnityAction>();
         public void AddListener(UnityAction call) => oyentes.Add(call);
+        public void RemoveListener(UnityAction call) => oyentes.Remove(call);
         public void Invoke() { foreach (var o in oyentes.ToArray()) if (Vivo(o)) o(); }
         /// <summary>As in Unity, a listener whose object has been destroyed is not called.</summary>
         internal static bool Vivo(System.Delegate d) => !(d.Target is UnityEngine.Object t) || t;
