@@ -74,6 +74,8 @@ public class ScriptCerdo : MonoBehaviour {
     /// values once Aleatorios stops.
     /// </summary>
     private int AleatorioParpadeo, AleatorioIdes;
+    // Number of the newest Aleatorios chain; an older chain ends at its next pass.
+    private int cadenaAleatorios;
 
     //arreglos de las armas en manos
     public GameObject Paracaidas;
@@ -108,8 +110,8 @@ public class ScriptCerdo : MonoBehaviour {
         animator = GetComponent<Animator>();
         animator.SetBool("Arma Manual", false);
         // Starts the idle-randomising chain, which ends by itself once IdeStop is true; RestartAll
-        // starts it again.
-        StartCoroutine(Aleatorios());
+        // starts a new one in its place.
+        StartCoroutine(Aleatorios(cadenaAleatorios));
         animator.SetBool("Hablar", false);
     }
 	
@@ -223,7 +225,7 @@ public class ScriptCerdo : MonoBehaviour {
         // IdeStop is cleared so the new Aleatorios draws at least once; Update recomputes it from
         // the flags on the next frame.
         IdeStop = false;
-        StartCoroutine(Aleatorios());
+        StartCoroutine(Aleatorios(++cadenaAleatorios));
     }
     public void RestartMovement()
     {
@@ -262,11 +264,11 @@ public class ScriptCerdo : MonoBehaviour {
     /// funcioon que se encarga de randomizar las idles
     /// </summary>
     /// <returns></returns>
-    IEnumerator Aleatorios()
+    IEnumerator Aleatorios(int cadena)
     {
-        // Checked only at the start of each pass; once IdeStop is true, the chain ends and no
-        // fresh values are drawn.
-        if (!IdeStop)
+        // Checked only at the start of each pass; once IdeStop is true, or RestartAll has started
+        // a newer chain, the chain ends and draws no fresh values.
+        if (!IdeStop && cadena == cadenaAleatorios)
         {
             // Range excludes the upper bound, so 5 comes up one draw in six and triggers a blink.
             AleatorioParpadeo = Random.Range(0, 6);
@@ -274,7 +276,7 @@ public class ScriptCerdo : MonoBehaviour {
             // in 30, roughly every 6 s at one draw per 0.2 s.
             AleatorioIdes = Random.Range(0, 300);
             yield return new WaitForSeconds(0.2f);
-            StartCoroutine(Aleatorios());
+            StartCoroutine(Aleatorios(cadena));
         }
     }
     private void AleatoriedadFun()

@@ -200,6 +200,24 @@ public class BatallaTests : BatallaEscena
     }
 
     [Fact]
+    public void C8_el_fin_de_cada_animacion_reinicia_las_idles_y_el_parpadeo_se_sortea_cada_0_2_s()
+    {
+        var n = Nivel();
+        Engine.Run(4);
+        var sc = n.cerdos[1].scriptcerdo; // not on turn: its idles run
+        for (int i = 0; i < 6; i++) { Engine.Send(sc, "RestartAll"); Engine.Frame(); } // an idle clip ends on six frames
+        int ultimo = -6;
+        for (int f = 0; f < 90; f++)
+        {
+            bool antes = sc.animator.GetBool("Parpadeo");
+            Engine.Frame();
+            if (sc.animator.GetBool("Parpadeo") == antes) continue;
+            Assert.True(f - ultimo >= 6, $"blink redrawn after {f - ultimo} frames");
+            ultimo = f;
+        }
+    }
+
+    [Fact]
     public void C10_a_vida_cero_el_cerdo_muere_sube_un_angel_donde_cayo_y_las_listas_se_acortan()
     {
         var n = Nivel(rivales: 2, extra: n => n.turnos.Angel.tag = "Angel");
