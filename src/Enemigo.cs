@@ -213,6 +213,7 @@ public class Enemigo : MonoBehaviour
         {
             vida = vida - 5f;
             Instantiate(envPart, prefEnemigo.GetComponent<Transform>().position, Quaternion.identity);
+            ComprobarSalud();
         }
 
 

@@ -28,6 +28,13 @@ public class ArmasTests : Escena
         Combate.Lanzar(n, cerdo, Vector3.zero, b => b.SetVeneno());
         Assert.False(Combate.Hasta(() => n.turnos.corrutinaOn, 5.5f));
         Assert.True(Combate.Hasta(() => rival.turno, 4));
+
+        // Poison that takes its last 5 life kills it before it can fire.
+        var bala = rival.pruebaobs;
+        rival.vida = 5;
+        Combate.DisparaRival(rival);
+        Assert.Same(bala, rival.pruebaobs);
+        Assert.True(!rival.vivo && !rival.source.isPlaying);
     }
 
     [Fact]
