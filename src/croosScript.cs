@@ -53,7 +53,7 @@ public class croosScript : MonoBehaviour
 
             Vector3 posicioninstanciada = new Vector3(transform.position.x, transform.position.y + 15f, transform.position.z);
             plyr = Instantiate(playerPrefab, posicioninstanciada, Quaternion.identity);
-            scriptTurnos.players.Add(plyr);
+            (scriptTurnos.Multijugador && !scriptTurnos.turnPl ? scriptTurnos.enemigos : scriptTurnos.players).Add(plyr);
             Instantiate(sonidoAlegria, posicioninstanciada, Quaternion.identity);
             scriptCam.movimiento = true;
             scriptCam.target = plyr.GetComponent<Transform>();

@@ -70,6 +70,7 @@ public class MultijugadorTests : Escena
 
         // Team 1's pig aims: the dots start at its weapon; the acorn costs team 2's pig life.
         Assert.Same(a0, a.EnTurno());
+        Assert.True(a0.scriptcerdo.Turno && !a1.scriptcerdo.Turno);
         Disparar(a, a0, b0, () => Assert.True(Cerca(Punto(), a0.posInstancia.position)));
         Assert.Equal((15f, 20f), (b0.vida, a0.vida));
 
@@ -156,6 +157,24 @@ public class MultijugadorTests : Escena
         Engine.Run(30f);
         Assert.Same(a0, a.EnTurno());
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void D2_el_cerdo_de_refuerzo_que_pide_el_equipo_2_se_suma_al_equipo_2()
+    {
+        var a = Equipos(3, 2);
+        var cruz = a.turnos.Scope.GetComponent<croosScript>();
+        cruz.playerPrefab = Combate.CerdoRefuerzo(a.nivel);
+        DisparoPlayer b0 = a.equipo2[0], b1 = a.equipo2[1];
+        Disparar(a, a.equipo1[0], b1);
+        Assert.Same(b0, a.EnTurno());
+        Assert.True(b0.scriptcerdo.Turno && !b1.scriptcerdo.Turno);
+
+        // The cross falls with the paint's reward, as a press with the paint sets it (Botones.SetPintura serves team 1 only).
+        cruz.rayoOplayer = true;
+        Engine.Send(cruz, "caerayo");
+        Assert.Single(a.turnos.players);
+        Assert.Equal(3, a.turnos.enemigos.Count);
     }
 
     /// <summary>The arena after its setup menu: each team made smaller by the clicks, then the first turn.</summary>
