@@ -165,11 +165,11 @@ public class EventosEnemigos : MonoBehaviour {
 
             if(savemanager.idioma == 0)
             {
-                selecSource = Random.Range(0, listaVoces.Count - 1);
+                selecSource = Random.Range(0, listaVoces.Count);
             }
             if(savemanager.idioma == 1)
             {
-                selecSource = Random.Range(0, listaVoces2.Count - 1);
+                selecSource = Random.Range(0, listaVoces2.Count);
             }
            
             hablar = 0;
