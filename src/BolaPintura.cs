@@ -89,7 +89,7 @@ public class BolaPintura : MonoBehaviour {
             Vector3 spawner = new Vector3(transform.position.x, transform.position.y + altura, transform.position.z);
 
             playerobs = Instantiate(prefabPlayer, spawner, Quaternion.identity) as GameObject;
-            scriptTurn.players.Add(playerobs);
+            (scriptTurn.Multijugador && !scriptTurn.turnPl ? scriptTurn.enemigos : scriptTurn.players).Add(playerobs);
             scriptCam.movimiento = true;
             scriptCam.target = playerobs.GetComponent<Transform>();
             scriptTurn.FuncionCorrutina();
