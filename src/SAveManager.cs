@@ -133,12 +133,9 @@ public class SAveManager : MonoBehaviour
             FileStream file = File.Open(rutaarchivo, FileMode.Open);
             try
             {
-                objetoguardado _object = (objetoguardado)bf.Deserialize(file);
-                objt = _object;
-                nombresguardado _nombresguardado = (nombresguardado)bf.Deserialize(file);
-                names = _nombresguardado;
-                skinlist _by = (skinlist)bf.Deserialize(file);
-                _skinlist = _by;
+                objt = (objetoguardado)bf.Deserialize(file);
+                names = (nombresguardado)bf.Deserialize(file);
+                _skinlist = (skinlist)bf.Deserialize(file);
             }
             finally
             {

@@ -45,8 +45,7 @@ public class savePoliticy : MonoBehaviour
             FileStream file = File.Open(rutaarchivo, FileMode.Open);
             try
             {
-                objetoguardadoPPV _object = (objetoguardadoPPV)bf.Deserialize(file);
-                objtPPV = _object;
+                objtPPV = (objetoguardadoPPV)bf.Deserialize(file);
             }
             finally
             {
