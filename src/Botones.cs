@@ -32,7 +32,7 @@ public class Botones : MonoBehaviour
 
     public GameObject cronoObj;
 
-    int num = 1;
+    int anteojosCerrados = 1;
 
     public bool pointerDown;
     public bool pointerDown1;
@@ -166,7 +166,7 @@ public class Botones : MonoBehaviour
 
     public void AbrirAnteojos()
     {
-        if (num == 1)
+        if (anteojosCerrados == 1)
         {
 
             botonMovIz.SetActive(false);
@@ -190,9 +190,9 @@ public class Botones : MonoBehaviour
             scriptTurnos.Pausa = true;
 
             menuArmas.SetActive(false);
-            num = 0;
+            anteojosCerrados = 0;
         }
-        else if (num == 0)
+        else if (anteojosCerrados == 0)
         {
             if (scriptTurnos.Tutorial)
             {
@@ -233,7 +233,7 @@ public class Botones : MonoBehaviour
                 scriptTurnos.source.Play();
             }
 
-            num = 1;
+            anteojosCerrados = 1;
         }
     }
     public void DesactivacionporTurno()
@@ -245,7 +245,7 @@ public class Botones : MonoBehaviour
         AnteojosBoton.SetActive(false);
         botonArmas.SetActive(false);
         BotonAjustes.SetActive(true);
-        num = 1;
+        anteojosCerrados = 1;
 
         if (pulsadoEnrango)
         {

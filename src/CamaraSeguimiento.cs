@@ -95,18 +95,18 @@ public class CamaraSeguimiento : MonoBehaviour
     {
         float distRecorrida = this.transform.position.x - tiling0;
 
-        float verticalOffset  = (distRecorrida + InicialTiling1) / 300;
-        float verticalOffset2 = (distRecorrida + InicialTiling2) / 650;
-        float verticalOffset3 = (distRecorrida + InicialTiling3) / 950;
-        float verticalOffset4 = (distRecorrida + InicialTiling4) / 1450;
+        float horizontalOffset  = (distRecorrida + InicialTiling1) / 300;
+        float horizontalOffset2 = (distRecorrida + InicialTiling2) / 650;
+        float horizontalOffset3 = (distRecorrida + InicialTiling3) / 950;
+        float horizontalOffset4 = (distRecorrida + InicialTiling4) / 1450;
 
         plano1.GetComponent<MeshRenderer>().sharedMaterial.SetTextureOffset(
-            "_MainTex", new Vector2(verticalOffset, 0));
+            "_MainTex", new Vector2(horizontalOffset, 0));
         plano2.GetComponent<MeshRenderer>().sharedMaterial.SetTextureOffset(
-            "_MainTex", new Vector2(verticalOffset2, 0));
+            "_MainTex", new Vector2(horizontalOffset2, 0));
         plano3.GetComponent<MeshRenderer>().sharedMaterial.SetTextureOffset(
-            "_MainTex", new Vector2(verticalOffset3, 0));
+            "_MainTex", new Vector2(horizontalOffset3, 0));
         plano4.GetComponent<MeshRenderer>().sharedMaterial.SetTextureOffset(
-            "_MainTex", new Vector2(verticalOffset4, 0));
+            "_MainTex", new Vector2(horizontalOffset4, 0));
     }
 }

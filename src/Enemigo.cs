@@ -245,10 +245,10 @@ public class Enemigo : MonoBehaviour
 
             float miss = UnityEngine.Random.Range(-offPrecision, offPrecision);
 
-            float XDif = Vector2.Distance(new Vector2(0, this.transform.position.y), new Vector2(0, playerTargeted.transform.position.y));
+            float YDif = Vector2.Distance(new Vector2(0, this.transform.position.y), new Vector2(0, playerTargeted.transform.position.y));
             float XincreaseAux = Vector2.Distance(new Vector2(this.transform.position.x, 0), new Vector2(playerTargeted.transform.position.x, 0));
 
-            XincreaseAux = XincreaseAux + miss - XDif - 1;
+            XincreaseAux = XincreaseAux + miss - YDif - 1;
 
             if (playerTargeted.transform.position.x <= this.transform.position.x)
             {

@@ -551,8 +551,8 @@ public class SistemaTurnos : MonoBehaviour
         {
             if (!Tutorial)
             {
-                GoogleMobileAdsDemoScript savemanager = GameObject.FindGameObjectWithTag("Finish").GetComponent<GoogleMobileAdsDemoScript>();
-                savemanager.ShowInterstitial();
+                GoogleMobileAdsDemoScript advManager = GameObject.FindGameObjectWithTag("Finish").GetComponent<GoogleMobileAdsDemoScript>();
+                advManager.ShowInterstitial();
                 scriptCam.movimiento = true;
                 endMatch = true;
                 scriptCam.target = enemigos[0].transform;
