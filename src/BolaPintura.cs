@@ -88,7 +88,7 @@ public class BolaPintura : MonoBehaviour {
             circulo.enabled = true;
             Vector3 spawner = new Vector3(transform.position.x, transform.position.y + altura, transform.position.z);
 
-            playerobs = Instantiate(prefabPlayer, spawner, Quaternion.identity) as GameObject;
+            playerobs = Instantiate(prefabPlayer, spawner, Quaternion.identity);
             (scriptTurn.Multijugador && !scriptTurn.turnPl ? scriptTurn.enemigos : scriptTurn.players).Add(playerobs);
             scriptCam.movimiento = true;
             scriptCam.target = playerobs.GetComponent<Transform>();

@@ -726,7 +726,7 @@ public class DisparoPlayer : MonoBehaviour
                         scriptcerdo.GetComponent<Animator>().SetBool("Disparar", true);
                         scriptcerdo.Disparo = true;
 
-                        pruebaobs = Instantiate(misil, posInstancia.position, Quaternion.identity) as GameObject;
+                        pruebaobs = Instantiate(misil, posInstancia.position, Quaternion.identity);
                         pruebaobs.transform.rotation = arma.transform.rotation;
                         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * fuerzaMisil, ForceMode2D.Impulse);
                         missilamount--;
@@ -749,7 +749,7 @@ public class DisparoPlayer : MonoBehaviour
                         scriptcerdo.GetComponent<Animator>().SetBool("Disparar", true);
                         scriptcerdo.Disparo = true;
                         Instantiate(particulasDisparo, posInstancia.position, arma.transform.rotation);
-                        pruebaobs = Instantiate(radiomisil, posInstancia.position, Quaternion.identity) as GameObject;
+                        pruebaobs = Instantiate(radiomisil, posInstancia.position, Quaternion.identity);
 
                         //Audio
                         source.clip = shootSound;
@@ -1101,14 +1101,14 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroBellota()
     {
         source.Stop();
-        pruebaobs = Instantiate(piedra, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(piedra, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
     }
     // TIROS E INSTANCIAS INDIVIDUAL
     public void TiroGranada()
     {
         source.Stop();
-        pruebaobs = Instantiate(granada, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(granada, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
 
     }
@@ -1116,7 +1116,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroGranadaCurativa()
     {
         source.Stop();
-        pruebaobs = Instantiate(sanacion, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(sanacion, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
 
     }
@@ -1124,7 +1124,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroNapal()
     {
         source.Stop();
-        pruebaobs = Instantiate(napal, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(napal, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
 
     }
@@ -1133,7 +1133,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroGranadaFuerte()
     {
         source.Stop();
-        pruebaobs = Instantiate(granadaFuerte, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(granadaFuerte, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
     }
 
@@ -1141,7 +1141,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroVeneno()
     {
         source.Stop();
-        pruebaobs = Instantiate(veneno, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(veneno, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
     }
 
@@ -1149,7 +1149,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroSedante()
     {
         source.Stop();
-        pruebaobs = Instantiate(sedante, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(sedante, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
     }
 
@@ -1157,7 +1157,7 @@ public class DisparoPlayer : MonoBehaviour
     public void TiroPrecision()
     {
         source.Stop();
-        pruebaobs = Instantiate(precision, posInstancia.position, Quaternion.identity) as GameObject;
+        pruebaobs = Instantiate(precision, posInstancia.position, Quaternion.identity);
         pruebaobs.GetComponent<Rigidbody2D>().AddForce(currentSwipe * dist * fuerza, ForceMode2D.Impulse);
     }
 
