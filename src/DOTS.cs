@@ -130,7 +130,7 @@ public class Dots : MonoBehaviour
 
         }
 
-        float division = (float)totalSize / (float)numeroRayos;
+        float division = (float)totalSize / numeroRayos;
 
         intersect = Mathf.RoundToInt(division);
     }

@@ -40,7 +40,7 @@ public class trayectoria : MonoBehaviour
 
         for(int i = 0; i <= resolution; i++) {
             // The value t is the fraction of the range, so dot i sits at x = t·maxDistance.
-            float t = (float)i / (float)resolution;
+            float t = (float)i / resolution;
             dots[i].transform.position = CalculateArcPoint(t, maxDistance);
         }
         return arrayPoints;
