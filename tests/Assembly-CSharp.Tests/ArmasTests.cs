@@ -1,4 +1,4 @@
-// Job C5 (weapons) and issue 4's gap 1 (the poison dart), each played in a level 1 battle.
+// Job C5 (weapons, the poison dart among them), each played in a level 1 battle.
 using UnityEngine;
 using Xunit;
 
